@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using D01校准测试;
 using Xunit;
@@ -56,6 +58,71 @@ namespace D01Tests
                 Assert.Empty(Ui.Messages);
             });
             FirstRun();
+        }
+
+        /// <summary>Opens the main window as the program starts it, with the stand-in module on COM1.</summary>
+        static FormD01PMain Start()
+        {
+            var main = new FormD01PMain();
+            main.Show();
+            return main;
+        }
+
+        static ListViewItem Search(FormD01PMain main, string button, int from)
+        {
+            Ui.Get<TextBox>(main, "m_Edit_AddrModule").Text = from.ToString();
+            Ui.Click(main, button);
+            ListView list = Ui.Get<ListView>(main, "m_listView_main");
+            return list.Items.Count > 0 ? list.Items[0] : null;
+        }
+
+        [Fact]
+        public void StartWithModuleShowsThePortSettings()
+        {
+            FirstRun();
+            using (new StandIn())
+                Ui.Run(() =>
+                {
+                    using (var main = Start())
+                        Assert.Equal("COM1：9600：None", Ui.Get<TextBox>(main, "m_Edit_MainCalCom").Text);
+                });
+        }
+
+        [Theory]
+        [InlineData("D01A", "m_button_Search", "D01型电流输出模块", "该模块只输出4-20mA电流")]
+        [InlineData("D01D", "m_button_SearchModBus", "D01型数字输出模块", "该模块只输出数字值，协议为ModBusRTU")]
+        [InlineData("D01H", "m_button_SearchD01h", "D01H手持式校准设备", "用于D01系列电流输出型变送器")]
+        [InlineData("BH1752", "m_button_SearchModBus02", "D02型数字电流输出模块", "该模块只输出数字值，协议为ModBusRTU")]
+        public void SearchFindsTheModuleAboveTheStartAddress(string model, string button, string name, string description)
+        {
+            FirstRun();
+            using (new StandIn(model, 3))
+                Ui.Run(() =>
+                {
+                    using (var main = Start())
+                    {
+                        ListViewItem row = Search(main, button, 1);
+                        Assert.Equal(new[] { "001", model, name, "3", description },
+                            row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text));
+                        Assert.Equal(new[] { "搜索完毕！" }, Ui.Messages);
+                    }
+                });
+        }
+
+        [Theory]
+        [InlineData("D01A", "m_button_Search", "FrmCalA")]
+        [InlineData("D01D", "m_button_SearchModBus", "FrmCalD")]
+        [InlineData("D01PA", "m_button_SearchModBus", "FrmCal")]
+        [InlineData("D01H", "m_button_SearchD01h", "FrmHand")]
+        [InlineData("BH1752", "m_button_SearchModBus02", "FrmCalD02")]
+        public void DoubleClickOpensTheModulesWindow(string model, string button, string window)
+        {
+            FirstRun();
+            Form opened = null;
+            using (new StandIn(model, 3))
+                Ui.Run(() => StandIn.OpenFromMain<Form>(button, f => opened = f));
+            Assert.Same(typeof(CGlobalVar).GetField(window).GetValue(null), opened);
+            Assert.Equal(3, CGlobalVar.ADDR);
         }
     }
 }

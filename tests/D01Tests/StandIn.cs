@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
+using D01校准测试;
 
 namespace D01Tests
 {
@@ -30,6 +32,26 @@ namespace D01Tests
             Process.Start("kill", m_socat.Id.ToString()).WaitForExit();
             m_socat.WaitForExit(5000);
             File.Delete("COM1");
+        }
+
+        /// <summary>
+        /// Does what the user does to reach a module's window: starts the main window, searches from
+        /// address 1 with the given search button and double-clicks row 001. The window that opens
+        /// (modal, as the program shows it) is handed to use; it is cancelled when use returns.
+        /// Call it inside Ui.Run.
+        /// </summary>
+        public static void OpenFromMain<T>(string searchButton, Action<T> use) where T : Form
+        {
+            Ui.When(use);
+            using (var main = new FormD01PMain())
+            {
+                main.Show();
+                Ui.Get<TextBox>(main, "m_Edit_AddrModule").Text = "1";
+                Ui.Click(main, searchButton);
+                ListView list = Ui.Get<ListView>(main, "m_listView_main");
+                list.Items[0].Selected = true;
+                Ui.Raise(list, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0));
+            }
         }
     }
 }

@@ -63,7 +63,7 @@ namespace D01Tests
                 throw new Exception(error.Message, error);
         }
 
-        /// <summary>What the user does when a modal form of type T opens.</summary>
+        /// <summary>What the user does when a modal form of type T (or derived from it) opens.</summary>
         public static void When<T>(Action<T> handler) where T : Form
         {
             s_handlers[typeof(T)] = f => handler((T)f);
@@ -136,8 +136,8 @@ namespace D01Tests
                     form.DialogResult = DialogResult.OK;
                 return;
             }
-            Action<Form> handler;
-            if (s_handlers.TryGetValue(form.GetType(), out handler))
+            Action<Form> handler = s_handlers.Where(h => h.Key.IsInstanceOfType(form)).Select(h => h.Value).FirstOrDefault();
+            if (handler != null)
             {
                 handler(form);
                 if (form.Visible && form.DialogResult == DialogResult.None)
