@@ -124,5 +124,60 @@ namespace D01Tests
             Assert.Same(typeof(CGlobalVar).GetField(window).GetValue(null), opened);
             Assert.Equal(3, CGlobalVar.ADDR);
         }
+
+        [Fact]
+        public void SearchWithNoModuleInRangeSaysNoneFound()
+        {
+            FirstRun();
+            using (new StandIn("D01A", 20))
+                Ui.Run(() =>
+                {
+                    using (var main = Start())
+                    {
+                        Assert.Null(Search(main, "m_button_Search", 1));
+                        Assert.Equal(100, Ui.Get<ProgressBar>(main, "m_progressBar_Main").Value);
+                        Assert.Equal(new[] { "搜索完毕，未找到指定模块！" }, Ui.Messages);
+                    }
+                });
+        }
+
+        [Fact]
+        public void PortSettingsWithModuleReopenThePortWithTheSavedValues()
+        {
+            FirstRun();
+            using (new StandIn())
+                Ui.Run(() =>
+                {
+                    Ui.When<FormSetCom>(f =>
+                    {
+                        Ui.Get<ComboBox>(f, "m_combo_BPS").SelectedIndex = 1;
+                        Ui.Get<ComboBox>(f, "m_combo_CheckOut").SelectedIndex = 1;
+                        Ui.Click(f, "m_button_OK");
+                    });
+                    using (var main = Start())
+                    {
+                        Ui.Click(main, "m_button_SetCom");
+                        Assert.Equal("COM1：19200：Odd", Ui.Get<TextBox>(main, "m_Edit_MainCalCom").Text);
+                        Assert.True(CGlobalVar.m_SerialComu.m_SerialMain.IsOpen);
+                        Assert.Equal(19200, CGlobalVar.m_SerialComu.m_SerialMain.BaudRate);
+                    }
+                });
+            FirstRun();
+        }
+
+        [Fact]
+        public void ExitClosesTheWindowAndThePort()
+        {
+            FirstRun();
+            using (new StandIn())
+                Ui.Run(() =>
+                {
+                    var main = Start();
+                    Assert.True(CGlobalVar.m_SerialComu.m_SerialMain.IsOpen);
+                    Ui.Click(main, "m_button_Exit");
+                    Assert.True(main.IsDisposed);
+                    Assert.False(CGlobalVar.m_SerialComu.m_SerialMain.IsOpen);
+                });
+        }
     }
 }
