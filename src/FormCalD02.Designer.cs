@@ -42,6 +42,7 @@ namespace D01校准测试
             this.m_button_ZeroDrift2 = new System.Windows.Forms.Button();
             this.linkLabel3 = new System.Windows.Forms.LinkLabel();
             this.m_button_AutoCalD2 = new System.Windows.Forms.Button();
+            this.m_button_WriteEEP = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.m_button_ChgParam2 = new System.Windows.Forms.Button();
             this.m_button_Back2 = new System.Windows.Forms.Button();
@@ -311,6 +312,7 @@ namespace D01校准测试
             this.groupBox5.Controls.Add(this.m_button_ZeroDrift2);
             this.groupBox5.Controls.Add(this.linkLabel3);
             this.groupBox5.Controls.Add(this.m_button_AutoCalD2);
+            this.groupBox5.Controls.Add(this.m_button_WriteEEP);
             this.groupBox5.Location = new System.Drawing.Point(368, 144);
             this.groupBox5.Name = "groupBox5";
             this.groupBox5.Size = new System.Drawing.Size(334, 93);
@@ -320,7 +322,7 @@ namespace D01校准测试
             // 
             // m_button_ZeroDrift2
             // 
-            this.m_button_ZeroDrift2.Location = new System.Drawing.Point(203, 36);
+            this.m_button_ZeroDrift2.Location = new System.Drawing.Point(227, 36);
             this.m_button_ZeroDrift2.Name = "m_button_ZeroDrift2";
             this.m_button_ZeroDrift2.Size = new System.Drawing.Size(86, 40);
             this.m_button_ZeroDrift2.TabIndex = 80;
@@ -340,13 +342,23 @@ namespace D01校准测试
             // 
             // m_button_AutoCalD2
             // 
-            this.m_button_AutoCalD2.Location = new System.Drawing.Point(49, 36);
+            this.m_button_AutoCalD2.Location = new System.Drawing.Point(19, 35);
             this.m_button_AutoCalD2.Name = "m_button_AutoCalD2";
             this.m_button_AutoCalD2.Size = new System.Drawing.Size(86, 40);
             this.m_button_AutoCalD2.TabIndex = 65;
             this.m_button_AutoCalD2.Text = "自动校准";
             this.m_button_AutoCalD2.UseVisualStyleBackColor = true;
             this.m_button_AutoCalD2.Click += new System.EventHandler(this.m_button_AutoCalD2_Click);
+            // 
+            // m_button_WriteEEP
+            // 
+            this.m_button_WriteEEP.Location = new System.Drawing.Point(121, 35);
+            this.m_button_WriteEEP.Name = "m_button_WriteEEP";
+            this.m_button_WriteEEP.Size = new System.Drawing.Size(86, 40);
+            this.m_button_WriteEEP.TabIndex = 30;
+            this.m_button_WriteEEP.Text = "写入参数";
+            this.m_button_WriteEEP.UseVisualStyleBackColor = true;
+            this.m_button_WriteEEP.Click += new System.EventHandler(this.m_button_WriteEEP_Click);
             // 
             // groupBox1
             // 
@@ -819,6 +831,7 @@ namespace D01校准测试
         private System.Windows.Forms.Button m_button_ZeroDrift2;
         private System.Windows.Forms.LinkLabel linkLabel3;
         private System.Windows.Forms.Button m_button_AutoCalD2;
+        private System.Windows.Forms.Button m_button_WriteEEP;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button m_button_ChgParam2;
         private System.Windows.Forms.Button m_button_Back2;

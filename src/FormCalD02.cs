@@ -931,12 +931,12 @@ namespace D01校准测试
             fPressMin = Convert.ToSingle(m_Edit_PressMin2.Text.Trim());
             fPressMax = Convert.ToSingle(m_Edit_PressMax2.Text.Trim());
             float fS1 = Convert.ToSingle(m_Edit_Sam1_2.Text.Trim());
-            float fS2 = Convert.ToSingle(m_Edit_Sam2_2.Text.Trim());
-            float fS3 = Convert.ToSingle(m_Edit_Sam3_2.Text.Trim());
-            float fS4 = Convert.ToSingle(m_Edit_Sam4_2.Text.Trim());
+            // Points that may be blank default to fPressMin, so they pass the range check. They
+            // are sampled only if their button is enabled.
+            float fS2 = m_Edit_Sam2_2.Text.Trim() == "" ? fPressMin : Convert.ToSingle(m_Edit_Sam2_2.Text.Trim());
+            float fS3 = m_Edit_Sam3_2.Text.Trim() == "" ? fPressMin : Convert.ToSingle(m_Edit_Sam3_2.Text.Trim());
+            float fS4 = m_Edit_Sam4_2.Text.Trim() == "" ? fPressMin : Convert.ToSingle(m_Edit_Sam4_2.Text.Trim());
             float fS5 = Convert.ToSingle(m_Edit_Sam5_2.Text.Trim());
-            // All five entries are range-checked, including points that are disabled for the
-            // chosen count.
             if (!(fS1 >= fPressMin && fS1 <= fPressMax && fS2 >= fPressMin && fS2 <= fPressMax && fS3 >= fPressMin && fS3 <= fPressMax &&
                 fS4 >= fPressMin && fS4 <= fPressMax && fS5 >= fPressMin && fS5 <= fPressMax))
             {
@@ -1886,7 +1886,7 @@ namespace D01校准测试
             // (400000) but fails ×6 (600000), giving nData 2 and index 5 ("+/-20mV"). Value 20000
             // passes even ×16 (320000), giving nData 7 and index 0 ("+/-5mV").
             int nData = 0;
-            if(value<500000)
+            if(value>500000)
             {
                 nData = 8;
             }

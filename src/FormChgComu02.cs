@@ -104,6 +104,7 @@ namespace D01校准测试
             m_button_OK.TabIndex = 27;
             m_button_OK.Text = "退　出";
             m_button_OK.UseVisualStyleBackColor = true;
+            m_button_OK.Click += new System.EventHandler(m_button_OK_Click);
             // 
             // m_Edit_ComuAddr
             // 
@@ -169,9 +170,8 @@ namespace D01校准测试
 
         #region//确定
         /// <summary>
-        /// Checks the address range and that both combo texts are list items, then closes. It is
-        /// not wired to Click in InitializeComponent. The button closes the dialog through its
-        /// DialogResult.
+        /// Checks the address range and that both combo texts are list items, then closes. The
+        /// button also closes the dialog through its DialogResult.
         /// </summary>
         private void m_button_OK_Click(object sender, EventArgs e)
         {
