@@ -15,7 +15,9 @@
 // pressure sent with the last sample request (the form's scaled pressure). Its AD count is
 // AD_ZERO + AD_GAIN * m_nInput, counted on the +/-80mV range scale that the auto-range checks
 // assume (500000 = full scale). The live value is m_nInput less the zero-drift correction,
-// rescaled by the decimals set since the input was sampled.
+// rescaled by the decimals set since the input was sampled. The input starts at 15000, or at the
+// value of the environment variable D01_INPUT if set (for readings the 16-bit sample pressure
+// cannot reach, such as the auto-range cases above 250000).
 
 using System;
 using System.Collections.Concurrent;
@@ -79,6 +81,7 @@ namespace D01Module
         {
             m_strName = strModel.PadRight(6);
             m_nAddr = nAddr;
+            int.TryParse(Environment.GetEnvironmentVariable("D01_INPUT") ?? "15000", out m_nInput);
 
             //帧协议参数
             m_nParam[3] = 0;       //单位 MPa
