@@ -139,7 +139,15 @@ namespace D01Tests
             Action<Form> handler = s_handlers.Where(h => h.Key.IsInstanceOfType(form)).Select(h => h.Value).FirstOrDefault();
             if (handler != null)
             {
-                handler(form);
+                // Mono keeps a reshown form's last DialogResult; and it fires no timer again while
+                // its Tick runs, so the modals that the handler opens are answered by a timer of its own.
+                form.DialogResult = DialogResult.None;
+                using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    timer.Tick += AnswerModals;
+                    timer.Start();
+                    handler(form);
+                }
                 if (form.Visible && form.DialogResult == DialogResult.None)
                     form.DialogResult = DialogResult.Cancel;
                 return;
