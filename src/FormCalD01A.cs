@@ -1215,12 +1215,10 @@ namespace D01校准测试
 
             float fSigRangeMin = Convert.ToSingle(m_Edit_PressMin.Text.Trim());
             float fSigRangeMax = Convert.ToSingle(m_Edit_PressMax.Text.Trim());
-            // All five fields are parsed, even for points that are turned off, so an empty
-            // disabled field makes Convert throw here.
             float fSam1 = Convert.ToSingle(m_Edit_Sam1.Text.Trim());
-            float fSam2 = Convert.ToSingle(m_Edit_Sam2.Text.Trim());
-            float fSam3 = Convert.ToSingle(m_Edit_Sam3.Text.Trim());
-            float fSam4 = Convert.ToSingle(m_Edit_Sam4.Text.Trim());
+            float fSam2 = m_Edit_Sam2.Text.Trim() == "" ? fSigRangeMin : Convert.ToSingle(m_Edit_Sam2.Text.Trim());
+            float fSam3 = m_Edit_Sam3.Text.Trim() == "" ? fSigRangeMin : Convert.ToSingle(m_Edit_Sam3.Text.Trim());
+            float fSam4 = m_Edit_Sam4.Text.Trim() == "" ? fSigRangeMin : Convert.ToSingle(m_Edit_Sam4.Text.Trim());
             float fSam5 = Convert.ToSingle(m_Edit_Sam5.Text.Trim());
 
             // The range check also covers disabled points, so their stale values must still lie
@@ -1846,9 +1844,7 @@ namespace D01校准测试
             if (CGlobalVar.m_SerialComu.ReadMoudbus())
             {
                 i = CGlobalVar.m_SerialComu.m_RecvModbus[3] * 256 + CGlobalVar.m_SerialComu.m_RecvModbus[4];
-                // This check accepts 0..8, but the unit combo has only items 0..7. Code 8 would
-                // set SelectedIndex out of range.
-                if (i < 0 || i > 8)
+                if (i < 0 || i > 7)
                 {
                     System.Windows.Forms.MessageBox.Show("模块参数尚未设置，请先设置模块！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
