@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using D01校准测试;
@@ -25,45 +23,16 @@ namespace D01Tests
             CGlobalVar.stic_strCom = "COM1";
             CGlobalVar.stic_strBps = "9600";
             CGlobalVar.stic_strParity = "None";
-            Exception error = null;
             Environment.SetEnvironmentVariable("D01_INPUT", input.ToString());
             try
             {
                 using (new StandIn("BH1752", 1))
-                    Ui.Run(() => StandIn.OpenFromMain<FormCalD02>("m_button_SearchModBus02", f =>
-                    {
-                        Ui.Messages.Clear();
-                        f.DialogResult = DialogResult.None;   //Mono keeps the last opening's; Ui closes the window only from None
-                        try { Answering(() => job(f)); }
-                        catch (Exception e) { error = e; }
-                    }));
+                    Ui.Run(() => StandIn.OpenFromMain("m_button_SearchModBus02", job));
             }
             finally
             {
                 Environment.SetEnvironmentVariable("D01_INPUT", null);
             }
-            if (error != null)
-                ExceptionDispatchInfo.Capture(error).Throw();
-        }
-
-        /// <summary>
-        /// Runs a window's work with a timer of its own answering the modal windows it opens: Ui's
-        /// timer does not tick again while its own tick (the handler that runs this work) is busy.
-        /// </summary>
-        static void Answering(Action work)
-        {
-            MethodInfo answer = typeof(Ui).GetMethod("AnswerModals", BindingFlags.NonPublic | BindingFlags.Static);
-            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) => answer.Invoke(null, new[] { s, e });
-                timer.Start();
-                work();
-            }
-        }
-
-        static void When<T>(Action<T> handler) where T : Form
-        {
-            Ui.When<T>(f => { f.DialogResult = DialogResult.None; Answering(() => handler(f)); });
         }
 
         /// <summary>Fills the window: range +/-10mV, MPa, point count (2, 3, 5), data format, span, points 1..5.</summary>
@@ -134,7 +103,7 @@ namespace D01Tests
             Open(f =>
             {
                 var sent = new List<int>();
-                When<FormSamD02>(s => { sent.Add(s.m_nSamNum * 100000 + s.m_nSamPress); Ui.Click(s, "m_button_OK"); });
+                Ui.When<FormSamD02>(s => { sent.Add(s.m_nSamNum * 100000 + s.m_nSamPress); Ui.Click(s, "m_button_OK"); });
                 Fill(f, "5", 2, "0", "300", "12.5", "50", "100", "150", "250.25");
                 Ui.Click(f, "m_button_Sam1_2");
                 Ui.Click(f, "m_button_Sam5_2");
@@ -152,7 +121,7 @@ namespace D01Tests
             Open(f =>
             {
                 var sent = new List<int>();
-                When<FormSamD02>(s => { sent.Add(s.m_nSamNum * 100000 + s.m_nSamPress); Ui.Click(s, "m_button_OK"); });
+                Ui.When<FormSamD02>(s => { sent.Add(s.m_nSamNum * 100000 + s.m_nSamPress); Ui.Click(s, "m_button_OK"); });
                 Fill(f, "2", 2, "0", "300", "0.5", "", "", "", "200");
                 Ui.Click(f, "m_button_AutoCalD2");
                 Assert.Equal(new[] { "校准完成，请写入参数！" }, Ui.Messages);
@@ -246,7 +215,7 @@ namespace D01Tests
             string status = null;
             Open(f =>
             {
-                When<FormChgComu02>(c =>
+                Ui.When<FormChgComu02>(c =>
                 {
                     c.m_Edit_ComuAddr.Text = "7";
                     Ui.Click(c, "m_button_ChgAddr");
@@ -302,7 +271,7 @@ namespace D01Tests
                 Fill(f, "3", 2, "0", "300", "10", "", "20", "", "301");
                 Ui.Click(f, "m_button_Sam5_2");       //beyond the span
                 Ui.Click(f, "m_button_AutoCalD2");
-                When<FormChgComu02>(c =>
+                Ui.When<FormChgComu02>(c =>
                 {
                     c.m_Edit_ComuAddr.Text = "256";
                     Ui.Click(c, "m_button_OK");

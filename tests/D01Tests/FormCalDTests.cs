@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using D01校准测试;
@@ -25,28 +24,14 @@ namespace D01Tests
             CGlobalVar.stic_strCom = "COM1";
             CGlobalVar.stic_strBps = "9600";
             CGlobalVar.stic_strParity = "None";
-            ExceptionDispatchInfo error = null;
-            bool ran = false;
             using (new StandIn(model, 2))
                 Ui.Run(() => StandIn.OpenFromMain<FormCalD>("m_button_SearchModBus", f =>
                 {
-                    ran = true;
-                    Ui.Messages.Clear();
-                    try
-                    {
-                        Assert.Same(model == "D01D" ? CGlobalVar.FrmCalD : CGlobalVar.FrmCal, f);
-                        job(f);
-                    }
-                    catch (Exception e)
-                    {
-                        error = ExceptionDispatchInfo.Capture(e);
-                    }
+                    Assert.Same(model == "D01D" ? CGlobalVar.FrmCalD : CGlobalVar.FrmCal, f);
+                    job(f);
                 }));
             CGlobalVar.stic_strBps = "9600";
             CGlobalVar.stic_strParity = "None";
-            Assert.True(ran, "the window did not open");
-            if (error != null)
-                error.Throw();
         }
 
         /// <summary>Reads (write &lt; 0) or writes one register of the module, as the forms do.</summary>

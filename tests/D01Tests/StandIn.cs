@@ -37,12 +37,14 @@ namespace D01Tests
         /// <summary>
         /// Does what the user does to reach a module's window: starts the main window, searches from
         /// address 1 with the given search button and double-clicks row 001. The window that opens
-        /// (modal, as the program shows it) is handed to use; it is cancelled when use returns.
+        /// (modal, as the program shows it) is handed to use, with the search's messages cleared;
+        /// it is cancelled when use returns.
         /// Call it inside Ui.Run.
         /// </summary>
         public static void OpenFromMain<T>(string searchButton, Action<T> use) where T : Form
         {
-            Ui.When(use);
+            bool opened = false;
+            Ui.When<T>(f => { opened = true; Ui.Messages.Clear(); use(f); });
             using (var main = new FormD01PMain())
             {
                 main.Show();
@@ -52,6 +54,8 @@ namespace D01Tests
                 list.Items[0].Selected = true;
                 Ui.Raise(list, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0));
             }
+            if (!opened)
+                throw new Exception("the window did not open");
         }
     }
 }

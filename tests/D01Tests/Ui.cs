@@ -13,7 +13,8 @@ namespace D01Tests
     /// Runs the windows on one thread with a message loop, as the program does, and plays the
     /// user at every modal window they open: a message box is recorded in Messages and answered
     /// with its first button (OK or Yes, or AnswerNo's No); another modal form goes to the handler
-    /// registered with When, or is cancelled and recorded as unexpected.
+    /// registered with When, or is cancelled and recorded as unexpected. A handler's failure fails
+    /// the Run that it ran in.
     /// </summary>
     static class Ui
     {
@@ -22,6 +23,7 @@ namespace D01Tests
         static readonly Dictionary<Type, Action<Form>> s_handlers = new Dictionary<Type, Action<Form>>();
         static readonly HashSet<Form> s_busy = new HashSet<Form>();
         static Control s_invoker;
+        static Exception s_failure;
 
         /// <summary>Starts the window thread once; it must not run in a static constructor, which the thread would wait on.</summary>
         static void Start()
@@ -56,8 +58,10 @@ namespace D01Tests
                 Messages.Clear();
                 s_handlers.Clear();
                 AnswerNo = false;
+                s_failure = null;
                 try { action(); }
                 catch (Exception e) { error = e; }
+                error = error ?? s_failure;
             });
             if (error != null)
                 throw new Exception(error.Message, error);
@@ -113,7 +117,7 @@ namespace D01Tests
                 }
                 catch (Exception error)
                 {
-                    Messages.Add("handler failed: " + error);
+                    s_failure = s_failure ?? error;
                     form.DialogResult = DialogResult.Cancel;
                 }
                 finally
