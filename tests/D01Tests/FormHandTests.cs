@@ -184,6 +184,21 @@ namespace D01Tests
         }
 
         [Fact]
+        public void ReadStopsAtARangeCodeOutsideTheList()
+        {
+            Job(f =>
+            {
+                Fill(f);
+                Cmb(f, "SigRange").SelectedIndex = -1;   // no range picked: code 7 - (-1) = 8 is written
+                Ui.Click(f, "m_button_WriteEEP");
+                Box(f, "Sam5").Text = "";
+                Ui.Click(f, "m_button_ReadReset");
+                Assert.Equal(new[] { "参数写入完成！", "模块参数尚未设置，请先设置模块！" }, Ui.Messages);
+                Assert.Equal("", Box(f, "Sam5").Text);
+            });
+        }
+
+        [Fact]
         public void InputChecksShowTheirMessage()
         {
             Job(f =>
