@@ -21,7 +21,8 @@ namespace D01Tests
         /// <summary>
         /// Does job in the window as the main window opens it. Under Mono, Ui's timer does not tick
         /// again while its tick (this handler) runs, so a second one answers the job's message boxes;
-        /// and a form shown again keeps its last DialogResult, which would keep Ui from cancelling it.
+        /// and a form shown again keeps its last DialogResult, which would keep Ui from cancelling it,
+        /// so it is cleared before the job and after the window closes.
         /// </summary>
         static void Job(Action<FormHand> job)
         {
@@ -40,6 +41,7 @@ namespace D01Tests
                         catch (Exception e) { error = e; }
                     }
                 }));
+            Ui.Run(() => CGlobalVar.FrmHand.DialogResult = DialogResult.None);   // for whoever opens it next
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
         }
@@ -176,11 +178,11 @@ namespace D01Tests
                 Cmb(f, "PressUnit").Text = "psi";
                 Assert.All(new[] { "Unit", "UnitSam1", "UnitSam2", "UnitSam3", "UnitSam4", "UnitSam5" },
                     n => Assert.Equal("psi", Ui.Get<Label>(f, "m_label_" + n).Text));
+                Assert.Empty(Ui.Messages);
                 Ui.Click(f, "m_button_Cancel");
                 Assert.Equal(DialogResult.Cancel, f.DialogResult);
             });
             Assert.False(window.Visible);
-            Assert.Empty(Ui.Messages);
         }
 
         [Fact]
