@@ -19,10 +19,6 @@ namespace D01Tests
         /// <summary>Starts the module (at start input, if given), opens its window and runs job in it.</summary>
         static void Open(Action<FormCalD02> job, int input = 15000)
         {
-            File.Delete(Application.StartupPath + "/SetCom.ini");
-            CGlobalVar.stic_strCom = "COM1";
-            CGlobalVar.stic_strBps = "9600";
-            CGlobalVar.stic_strParity = "None";
             Environment.SetEnvironmentVariable("D01_INPUT", input.ToString());
             try
             {

@@ -20,18 +20,12 @@ namespace D01Tests
 
         static void Job(string model, Action<FormCalD> job)
         {
-            File.Delete(Application.StartupPath + "/SetCom.ini");
-            CGlobalVar.stic_strCom = "COM1";
-            CGlobalVar.stic_strBps = "9600";
-            CGlobalVar.stic_strParity = "None";
             using (new StandIn(model, 2))
                 Ui.Run(() => StandIn.OpenFromMain<FormCalD>("m_button_SearchModBus", f =>
                 {
                     Assert.Same(model == "D01D" ? CGlobalVar.FrmCalD : CGlobalVar.FrmCal, f);
                     job(f);
                 }));
-            CGlobalVar.stic_strBps = "9600";
-            CGlobalVar.stic_strParity = "None";
         }
 
         /// <summary>Reads (write &lt; 0) or writes one register of the module, as the forms do.</summary>

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using D01校准测试;
 using Xunit;
@@ -18,32 +16,11 @@ namespace D01Tests
     {
         static readonly string s_ini = Application.StartupPath + "/CalD01HAdjust.ini";
 
-        /// <summary>
-        /// Does job in the window as the main window opens it. Under Mono, Ui's timer does not tick
-        /// again while its tick (this handler) runs, so a second one answers the job's message boxes;
-        /// and a form shown again keeps its last DialogResult, which would keep Ui from cancelling it,
-        /// so it is cleared before the job and after the window closes.
-        /// </summary>
+        /// <summary>Does job in the window as the main window opens it.</summary>
         static void Job(Action<FormHand> job)
         {
-            Exception error = null;
-            MethodInfo answer = typeof(Ui).GetMethod("AnswerModals", BindingFlags.Static | BindingFlags.NonPublic);
             using (new StandIn("D01H", 3))
-                Ui.Run(() => StandIn.OpenFromMain<FormHand>("m_button_SearchD01h", f =>
-                {
-                    Ui.Messages.Clear();
-                    f.DialogResult = DialogResult.None;
-                    using (var timer = new Timer { Interval = 50 })
-                    {
-                        timer.Tick += (s, e) => answer.Invoke(null, new[] { s, e });
-                        timer.Start();
-                        try { job(f); }
-                        catch (Exception e) { error = e; }
-                    }
-                }));
-            Ui.Run(() => CGlobalVar.FrmHand.DialogResult = DialogResult.None);   // for whoever opens it next
-            if (error != null)
-                ExceptionDispatchInfo.Capture(error).Throw();
+                Ui.Run(() => StandIn.OpenFromMain("m_button_SearchD01h", job));
         }
 
         static TextBox Box(Form f, string name) { return Ui.Get<TextBox>(f, "m_Edit_" + name); }

@@ -9,21 +9,10 @@ namespace D01Tests
 {
     public class MainWindowTests
     {
-        static readonly string s_ini = Application.StartupPath + "/SetCom.ini";
-
-        /// <summary>Starts from no saved port settings, as a first run does.</summary>
-        static void FirstRun()
-        {
-            File.Delete(s_ini);
-            CGlobalVar.stic_strCom = "COM1";
-            CGlobalVar.stic_strBps = "9600";
-            CGlobalVar.stic_strParity = "None";
-        }
-
         [Fact]
         public void StartWithoutModulePortSaysThePortFailed()
         {
-            FirstRun();
+            StandIn.FirstRun();
             File.Delete("COM1");
             Ui.Run(() =>
             {
@@ -35,7 +24,7 @@ namespace D01Tests
         [Fact]
         public void PortSettingsAreSavedAndReadBackByTheNextStart()
         {
-            FirstRun();
+            StandIn.FirstRun();
             Ui.Run(() =>
             {
                 Ui.When<FormSetCom>(f =>
@@ -57,7 +46,6 @@ namespace D01Tests
                 }
                 Assert.Empty(Ui.Messages);
             });
-            FirstRun();
         }
 
         /// <summary>Opens the main window as the program starts it, with the stand-in module on COM1.</summary>
@@ -79,7 +67,6 @@ namespace D01Tests
         [Fact]
         public void StartWithModuleShowsThePortSettings()
         {
-            FirstRun();
             using (new StandIn())
                 Ui.Run(() =>
                 {
@@ -95,7 +82,6 @@ namespace D01Tests
         [InlineData("BH1752", "m_button_SearchModBus02", "D02型数字电流输出模块", "该模块只输出数字值，协议为ModBusRTU")]
         public void SearchFindsTheModuleAboveTheStartAddress(string model, string button, string name, string description)
         {
-            FirstRun();
             using (new StandIn(model, 3))
                 Ui.Run(() =>
                 {
@@ -117,7 +103,6 @@ namespace D01Tests
         [InlineData("BH1752", "m_button_SearchModBus02", "FrmCalD02")]
         public void DoubleClickOpensTheModulesWindow(string model, string button, string window)
         {
-            FirstRun();
             Form opened = null;
             using (new StandIn(model, 3))
                 Ui.Run(() => StandIn.OpenFromMain<Form>(button, f => opened = f));
@@ -128,7 +113,6 @@ namespace D01Tests
         [Fact]
         public void SearchWithNoModuleInRangeSaysNoneFound()
         {
-            FirstRun();
             using (new StandIn("D01A", 20))
                 Ui.Run(() =>
                 {
@@ -144,7 +128,6 @@ namespace D01Tests
         [Fact]
         public void PortSettingsWithModuleReopenThePortWithTheSavedValues()
         {
-            FirstRun();
             using (new StandIn())
                 Ui.Run(() =>
                 {
@@ -162,13 +145,11 @@ namespace D01Tests
                         Assert.Equal(19200, CGlobalVar.m_SerialComu.m_SerialMain.BaudRate);
                     }
                 });
-            FirstRun();
         }
 
         [Fact]
         public void ExitClosesTheWindowAndThePort()
         {
-            FirstRun();
             using (new StandIn())
                 Ui.Run(() =>
                 {

@@ -17,6 +17,7 @@ namespace D01Tests
 
         public StandIn(string model = "D01A", int addr = 1)
         {
+            FirstRun();
             string module = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "D01Module.exe");
             File.Delete("COM1");
             m_socat = Process.Start(new ProcessStartInfo("socat",
@@ -25,6 +26,21 @@ namespace D01Tests
             for (int i = 0; i < 100 && !File.Exists("COM1"); i++)
                 Thread.Sleep(50);
             Thread.Sleep(300);
+        }
+
+        /// <summary>
+        /// Starts from no saved port settings, as a first run does. It runs on the window thread,
+        /// where the program's shared windows are created when CGlobalVar is first touched.
+        /// </summary>
+        public static void FirstRun()
+        {
+            Ui.Run(() =>
+            {
+                File.Delete(Application.StartupPath + "/SetCom.ini");
+                CGlobalVar.stic_strCom = "COM1";
+                CGlobalVar.stic_strBps = "9600";
+                CGlobalVar.stic_strParity = "None";
+            });
         }
 
         public void Dispose()
