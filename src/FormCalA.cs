@@ -68,8 +68,6 @@ namespace D01校准测试
             if (strRead != string.Empty)
                 m_Edit_Sam5.Text = strRead;
 
-            // OutA1..OutA5 are read here, but SaveSettings does not write them, so they come back
-            // only from an earlier file or from the designer defaults of 4, 8, 12, 16 and 20.
             strRead = OperateIniFile.ReadIniData("校准配置", "OutA1", "", strIniFile);
             if (strRead != string.Empty)
                 m_Edit_OutA1.Text = strRead;
@@ -134,6 +132,26 @@ namespace D01校准测试
 
             strSave = m_Edit_PressMax.Text;
             if (!OperateIniFile.WriteIniData("校准配置", "PressMax", strSave, strIniFile))
+                return;
+
+            strSave = m_Edit_OutA1.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "OutA1", strSave, strIniFile))
+                return;
+
+            strSave = m_Edit_OutA2.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "OutA2", strSave, strIniFile))
+                return;
+
+            strSave = m_Edit_OutA3.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "OutA3", strSave, strIniFile))
+                return;
+
+            strSave = m_Edit_OutA4.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "OutA4", strSave, strIniFile))
+                return;
+
+            strSave = m_Edit_OutA5.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "OutA5", strSave, strIniFile))
                 return;
         }
 
