@@ -57,9 +57,12 @@ namespace D01Tests
                         try { job(f); }
                         catch (Exception e) { error = e; }
                     });
+                    // Under Mono a reopened dialog keeps its last DialogResult, which Ui takes as
+                    // already answered, so it would never close the window: close it here, and
+                    // leave it below as new for whoever opens it next.
+                    if (f.Visible)
+                        f.Close();
                 }));
-            // Under Mono a closed dialog keeps its DialogResult into the next ShowDialog, where Ui
-            // would take it as already answered and never close the window: leave it as new.
             Ui.Run(() => CGlobalVar.FrmCalA.DialogResult = DialogResult.None);
             Assert.Same(CGlobalVar.FrmCalA, opened);
             if (error != null)
