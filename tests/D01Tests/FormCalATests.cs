@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using D01校准测试;
@@ -22,51 +20,15 @@ namespace D01Tests
         static readonly string s_cfg = Application.StartupPath + "/CalD01ASet.cfg";
         static readonly string s_adjust = Application.StartupPath + "/CalD01IAdjust.ini";
 
-        static readonly MethodInfo s_answer = typeof(Ui).GetMethod("AnswerModals", BindingFlags.Static | BindingFlags.NonPublic);
-
-        /// <summary>
-        /// Runs act with a timer of its own answering modal windows: under Mono, Ui's timer (and
-        /// any other) does not tick again while its own tick, the handler of a modal window, runs.
-        /// </summary>
-        static void Answering(Action act)
-        {
-            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) => s_answer.Invoke(null, new[] { s, e });
-                timer.Start();
-                act();
-            }
-        }
-
         /// <summary>Runs a job on FrmCalA opened from the main window with the stand-in D01A module.</summary>
         static void OnFrmCalA(Action<FormCalA> job)
         {
-            FormCalA opened = null;
-            Exception error = null;
-            CGlobalVar.stic_strCom = "COM1";
-            CGlobalVar.stic_strBps = "9600";
-            CGlobalVar.stic_strParity = "None";
-            File.Delete(Application.StartupPath + "/SetCom.ini");
             using (new StandIn("D01A", 3))
                 Ui.Run(() => StandIn.OpenFromMain<FormCalA>("m_button_Search", f =>
                 {
-                    opened = f;
-                    Ui.Messages.Clear();
-                    Answering(() =>
-                    {
-                        try { job(f); }
-                        catch (Exception e) { error = e; }
-                    });
-                    // Under Mono a reopened dialog keeps its last DialogResult, which Ui takes as
-                    // already answered, so it would never close the window: close it here, and
-                    // leave it below as new for whoever opens it next.
-                    if (f.Visible)
-                        f.Close();
+                    Assert.Same(CGlobalVar.FrmCalA, f);
+                    job(f);
                 }));
-            Ui.Run(() => CGlobalVar.FrmCalA.DialogResult = DialogResult.None);
-            Assert.Same(CGlobalVar.FrmCalA, opened);
-            if (error != null)
-                ExceptionDispatchInfo.Capture(error).Throw();
         }
 
         static T C<T>(FormCalA f, string name) { return Ui.Get<T>(f, name); }
@@ -330,7 +292,7 @@ namespace D01Tests
                 Assert.Equal(new[] { 0, 5 }, new[] { Param(3), Param(6) });
 
                 Ui.Messages.Clear();
-                Ui.When<FormAdjustI>(a => { a.m_Edit_OutI3.Text = "21"; Answering(() => Ui.Click(a, "m_button_OK")); });
+                Ui.When<FormAdjustI>(a => { a.m_Edit_OutI3.Text = "21"; Ui.Click(a, "m_button_OK"); });
                 Ui.Click(f, "m_button_AdjustI");
                 Assert.Equal("电流参数超出范围，请重新设置！", Ui.Messages[0]);
                 Assert.Equal(new[] { 200, 1375, 12000 }, new[] { Param(0x10), Param(0x11), Param(0x12) });
