@@ -1233,9 +1233,9 @@ namespace D01校准测试
             if (CGlobalVar.m_SerialComu.ReadMoudbus())
             {
                 nTemp = (CGlobalVar.m_SerialComu.m_RecvModbus[3] * 256) + CGlobalVar.m_SerialComu.m_RecvModbus[4];
-                // A unit outside 0 to 8 is treated as an unconfigured module. The read-back stops
+                // A unit outside 0 to 7 is treated as an unconfigured module. The read-back stops
                 // there, so the remaining fields keep their current values.
-                if (nTemp < 0 || nTemp > 8)
+                if (nTemp < 0 || nTemp > 7)
                 {
                     MessageBox.Show("模块参数尚未设置，请先设置模块！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;

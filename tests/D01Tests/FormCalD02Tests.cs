@@ -94,6 +94,22 @@ namespace D01Tests
         }
 
         [Fact]
+        public void ReadParametersRefusesAUnitOutsideTheList()
+        {
+            Open(f =>
+            {
+                CComunication c = CGlobalVar.m_SerialComu;
+                new byte[] { (byte)CGlobalVar.ADDR, 6, 0, 0x40, 0, 8 }.CopyTo(c.m_SendModbus, 0);   //unit code 8: past the 8 units
+                c.m_nSendModLenth = c.m_nRecvModLenth = 6;
+                Assert.True(c.Write485Cmd());
+                Thread.Sleep(100);
+                Assert.True(c.ReadMoudbus());
+                Ui.Click(f, "m_button_ReadReset2");
+                Assert.Equal(new[] { "模块参数尚未设置，请先设置模块！" }, Ui.Messages);
+            });
+        }
+
+        [Fact]
         public void SamplePointsShowTheAdCountOfTheirPressure()
         {
             Open(f =>
