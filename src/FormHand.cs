@@ -168,7 +168,7 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];               
+                i = (Int16)((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);               
                 m_Edit_Sam1.Text = String.Format("{0:d}", i);
             }
             else
@@ -192,7 +192,7 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                i = (Int16)((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
                 m_Edit_Sam2.Text = String.Format("{0:d}", i);
             }
             else
@@ -216,7 +216,7 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                i = (Int16)((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
                 m_Edit_Sam3.Text = String.Format("{0:d}", i);
             }
             else
@@ -240,7 +240,7 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                i = (Int16)((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
                 m_Edit_Sam4.Text = String.Format("{0:d}", i);
             }
             else
@@ -264,7 +264,7 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                i = (Int16)((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
                 m_Edit_Sam5.Text = String.Format("{0:d}", i);
             }
             else

@@ -46,9 +46,9 @@ namespace D01Tests
             Cmb(f, "SigRange").SelectedIndex = 1;
             Cmb(f, "PressUnit").SelectedIndex = 3;
             Cmb(f, "SamNum").SelectedIndex = 1;
-            Box(f, "PressMin").Text = "0";
+            Box(f, "PressMin").Text = "-40";
             Box(f, "PressMax").Text = "200";
-            Set(f, s_sam, "0", "40", "80", "120", "160");
+            Set(f, s_sam, "-40", "40", "80", "120", "160");
             Ui.Get<CheckBox>(f, "m_checkBox_I").Checked = true;
             Box(f, "I4").Text = "1000";
             Box(f, "I20").Text = "4000";
@@ -97,7 +97,7 @@ namespace D01Tests
                 Assert.Equal(1, Cmb(f, "SigRange").SelectedIndex);
                 Assert.Equal("bar", Cmb(f, "PressUnit").Text);
                 Assert.Equal("3", Cmb(f, "SamNum").Text);
-                Assert.Equal(new[] { "0", "40", "80", "120", "160" }, Texts(f, s_sam));
+                Assert.Equal(new[] { "-40", "40", "80", "120", "160" }, Texts(f, s_sam));
                 Assert.Equal(new[] { "1000", "4000" }, Texts(f, "I4", "I20"));
                 Assert.Equal(new[] { "4.5", "8.5", "12.0", "16.0", "19.5" }, Texts(f, s_out));
             });
@@ -109,8 +109,8 @@ namespace D01Tests
                 Assert.Equal("bar", Cmb(f, "PressUnit").Text);
                 Assert.Equal("bar", Ui.Get<Label>(f, "m_label_UnitSam5").Text);
                 Assert.Equal("3", Cmb(f, "SamNum").Text);
-                Assert.Equal(new[] { "0", "200" }, Texts(f, "PressMin", "PressMax"));
-                Assert.Equal(new[] { "0", "40", "80", "120", "160" }, Texts(f, s_sam));
+                Assert.Equal(new[] { "-40", "200" }, Texts(f, "PressMin", "PressMax"));
+                Assert.Equal(new[] { "-40", "40", "80", "120", "160" }, Texts(f, s_sam));
                 Assert.Equal(new[] { "1000", "4000" }, Texts(f, "I4", "I20"));
                 Assert.Equal(new[] { "4.5", "8.5", "12", "16", "19.5" }, Texts(f, s_out));
                 Assert.False(Box(f, "I4").Enabled);
