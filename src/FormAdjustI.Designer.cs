@@ -189,7 +189,6 @@ namespace D01校准测试
             // 
             // m_button_OK
             // 
-            this.m_button_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.m_button_OK.Image = global::D01校准测试.Properties.Resources.OK;
             this.m_button_OK.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.m_button_OK.Location = new System.Drawing.Point(115, 136);

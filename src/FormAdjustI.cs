@@ -319,6 +319,7 @@ namespace D01校准测试
             // Settings are saved only after all five points are written and acknowledged. A
             // failure part way leaves the file unchanged.
             SaveSettings();
+            this.DialogResult = DialogResult.OK;
         }
     }
 

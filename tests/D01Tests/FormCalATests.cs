@@ -292,9 +292,12 @@ namespace D01Tests
                 Assert.Equal(new[] { 0, 5 }, new[] { Param(3), Param(6) });
 
                 Ui.Messages.Clear();
+                Box(f, "m_Edit_OutA3").Text = "12";
+                // the rejected entry leaves the dialog open; the harness then cancels it
                 Ui.When<FormAdjustI>(a => { a.m_Edit_OutI3.Text = "21"; Ui.Click(a, "m_button_OK"); });
                 Ui.Click(f, "m_button_AdjustI");
-                Assert.Equal("电流参数超出范围，请重新设置！", Ui.Messages[0]);
+                Assert.Equal(new[] { "电流参数超出范围，请重新设置！", "电流设置取消！" }, Ui.Messages);
+                Assert.Equal("12", Box(f, "m_Edit_OutA3").Text);
                 Assert.Equal(new[] { 200, 1375, 12000 }, new[] { Param(0x10), Param(0x11), Param(0x12) });
             });
             File.Delete(s_adjust);
