@@ -51,12 +51,10 @@ namespace D01校准测试
         //修改确定
         private void m_button_OK_Click(object sender, System.EventArgs e)
         {
-            // Convert.ToInt16 throws on empty or non-numeric text, and on values outside the Int16
-            // range, before the range check below runs.
-            int nTmp = Convert.ToInt16(m_Edit_ComuAddr.Text.Trim());
+            int nTmp;
             // The address goes into the single address byte of every frame, so it must be 1 to
-            // 255.
-            if (nTmp < 1 || nTmp > 255)
+            // 255. Empty or non-numeric text is out of range too.
+            if (!int.TryParse(m_Edit_ComuAddr.Text.Trim(), out nTmp) || nTmp < 1 || nTmp > 255)
             {
                 MessageBox.Show("地址超出范围！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -87,6 +85,12 @@ namespace D01校准测试
             // When the port is closed nothing is sent and no message is shown.
             if (!CGlobalVar.m_SerialComu.m_SerialMain.IsOpen) return;
             UInt16 addTemp=0;
+            // The new address must be 1 to 255, as the exit button checks, before anything is sent.
+            if (!UInt16.TryParse(m_Edit_ComuAddr.Text.Trim(), out addTemp) || addTemp < 1 || addTemp > 255)
+            {
+                MessageBox.Show("地址超出范围！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             //解锁
             CGlobalVar.m_SerialComu.m_SendModbus[0] = (byte)CGlobalVar.ADDR;
@@ -143,8 +147,13 @@ namespace D01校准测试
         {
             if (!CGlobalVar.m_SerialComu.m_SerialMain.IsOpen) return;
             UInt16 btlTmp = 0;
-            // Device codes are 2400 → 1, 4800 → 2 and 9600 → 3. Any other text, 19200 included,
-            // gives 4.
+            // Only a listed rate is sent, so the rate stored below is the one the device gets.
+            if ((m_cmb_bps.Items.IndexOf(m_cmb_bps.Text.Trim())) < 0)
+            {
+                MessageBox.Show("波特率选择错误！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            // Device codes are 2400 → 1, 4800 → 2, 9600 → 3 and 19200 → 4.
             switch (m_cmb_bps.Text.Trim())
             {
                 case "2400":
@@ -209,6 +218,12 @@ namespace D01校准测试
         private void m_button_ChgJY_Click(object sender, System.EventArgs e)
         {
             UInt16 btlTmp = 0;
+            // Only a listed parity is sent, so the parity stored below is the one the device gets.
+            if ((m_cmb_Parity.Items.IndexOf(m_cmb_Parity.Text.Trim())) < 0)
+            {
+                MessageBox.Show("奇偶校验选择错误！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             //解锁
             CGlobalVar.m_SerialComu.m_SendModbus[0] = (byte)CGlobalVar.ADDR;
             CGlobalVar.m_SerialComu.m_SendModbus[1] = 0x06;

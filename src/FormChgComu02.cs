@@ -176,10 +176,8 @@ namespace D01校准测试
         private void m_button_OK_Click(object sender, EventArgs e)
         {
             Int16 nAddress;
-            // Convert.ToInt16 throws on empty or non-numeric input before the range check is
-            // reached.
-            nAddress = Convert.ToInt16(this.m_Edit_ComuAddr.Text.Trim());
-            if (nAddress < 1 || nAddress > 255)
+            // Empty or non-numeric input is out of range too.
+            if (!Int16.TryParse(this.m_Edit_ComuAddr.Text.Trim(), out nAddress) || nAddress < 1 || nAddress > 255)
             {
                 MessageBox.Show("地址超出范围！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -214,9 +212,13 @@ namespace D01校准测试
             if (CGlobalVar.m_SerialComu.m_SerialMain.IsOpen == false)
                 return;
 
-            // Convert.ToUInt16 throws on empty or non-numeric text and on values above 65535.
-            // Unlike the OK button, no 1-255 check is made here.
+            // The new address must be 1 to 255, as the OK button checks, before anything is sent.
             ushort hAddr = 0;
+            if (!ushort.TryParse(this.m_Edit_ComuAddr.Text.Trim(), out hAddr) || hAddr < 1 || hAddr > 255)
+            {
+                MessageBox.Show("地址超出范围！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             hAddr = Convert.ToUInt16(this.m_Edit_ComuAddr.Text.Trim());
 
             CGlobalVar.m_SerialComu.m_SendModbus[0] = (byte)CGlobalVar.ADDR;
@@ -259,8 +261,13 @@ namespace D01校准测试
             if (CGlobalVar.m_SerialComu.m_SerialMain.IsOpen == false)
                 return;
 
-            // The device takes a code, not the rate itself: 2400→1, 4800→2, 9600→3. Any other
-            // text, including 19200 or an empty box, sends 4.
+            // Only a listed rate is sent, so the rate stored below is the one the device gets.
+            if (this.m_cmb_bps.Items.IndexOf(this.m_cmb_bps.Text.Trim()) < 0)
+            {
+                MessageBox.Show("波特率选择错误！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            // The device takes a code, not the rate itself: 2400→1, 4800→2, 9600→3, 19200→4.
             ushort hBps = 0;
             if (this.m_cmb_bps.Text.Trim() == "2400")
                 hBps = 1;
@@ -305,8 +312,13 @@ namespace D01校准测试
 
         private void m_button_ChgJY_Click(object sender, EventArgs e)
         {
-            // None→0, Odd→1, and any other text sends 2 (Even). Unlike the other two writes, this
-            // one does not check first whether the port is open.
+            // None→0, Odd→1, Even→2; only a listed parity is sent. Unlike the other two writes,
+            // this one does not check first whether the port is open.
+            if (this.m_cmb_Parity.Items.IndexOf(this.m_cmb_Parity.Text.Trim()) < 0)
+            {
+                MessageBox.Show("奇偶校验选择错误！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             UInt16 hJY;
             if (this.m_cmb_Parity.Text.Trim() == "None")
                 hJY = 0;

@@ -68,15 +68,15 @@ namespace D01校准测试
         }
         /// <summary>
         /// Cancel reloads the globals from the file, dropping nothing that was saved. An entry that
-        /// is missing reads as empty and overwrites the global with it.
+        /// is missing keeps the global's current value.
         /// </summary>
         private void m_button_Cancel_Click ( object sender,  EventArgs e )
         {
 
             string strIniPath = System.Windows.Forms.Application.StartupPath + "\\SetCom.ini";
-            CGlobalVar.stic_strBps = OperateIniFile.ReadIniData ( "串口配置",  "Bps",  "",  strIniPath );
-            CGlobalVar.stic_strParity = OperateIniFile.ReadIniData ( "串口配置",  "奇偶校验",  "",  strIniPath );
-            CGlobalVar.stic_strCom = OperateIniFile.ReadIniData ( "串口配置",  "COM",  "",  strIniPath );
+            CGlobalVar.stic_strBps = OperateIniFile.ReadIniData ( "串口配置",  "Bps",  CGlobalVar.stic_strBps,  strIniPath );
+            CGlobalVar.stic_strParity = OperateIniFile.ReadIniData ( "串口配置",  "奇偶校验",  CGlobalVar.stic_strParity,  strIniPath );
+            CGlobalVar.stic_strCom = OperateIniFile.ReadIniData ( "串口配置",  "COM",  CGlobalVar.stic_strCom,  strIniPath );
 
             DialogResult = DialogResult.Cancel;
             Close ( );
@@ -119,8 +119,7 @@ namespace D01校准测试
             m_SaveIni ( );
 
             uint nBps;
-            // stic_strBps must hold digits here. An empty value after Cancel or a fresh file makes
-            // Convert.ToUInt32 throw.
+            // stic_strBps holds digits here: the start, Cancel and the list keep it a listed rate.
             nBps = Convert.ToUInt32 ( CGlobalVar.stic_strBps );
             if ( CGlobalVar.m_SerialComu.InstialCom ( CGlobalVar.stic_strCom,  nBps,  CGlobalVar.stic_strParity ) )
             {

@@ -86,12 +86,12 @@ namespace D01校准测试
         /// <summary>
         /// Reads at most 64 bytes into pDec at offset and returns the count actually read, so a
         /// shorter file gives fewer. Any exception, such as a missing file or too little room after
-        /// offset, gives -1.
+        /// offset, gives -1, with the file closed again.
         /// </summary>
         public static int LoadDataFromFile(string strFile, byte[] pDec, int offset)
         {
             int nRtn;
-            FileStream fs1;
+            FileStream fs1 = null;
             BinaryReader br1;
 
             try
@@ -104,6 +104,8 @@ namespace D01校准测试
             }
             catch
             {
+                if (fs1 != null)
+                    fs1.Close();
                 return -1;
             }
 

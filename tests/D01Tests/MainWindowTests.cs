@@ -48,6 +48,35 @@ namespace D01Tests
             });
         }
 
+        [Fact]
+        public void PortSettingsCancelledOnAFreshFileKeepTheRateThatAnUnlistedOneDoesNotReplace()
+        {
+            StandIn.FirstRun();
+            File.Delete("COM1");
+            Ui.Run(() =>
+            {
+                bool first = true;
+                Ui.When<FormSetCom>(f =>
+                {
+                    if (first)
+                        Ui.Click(f, "m_button_Cancel");
+                    else
+                    {
+                        Ui.Get<ComboBox>(f, "m_combo_BPS").SelectedIndex = -1;     // typed, not picked
+                        Ui.Get<ComboBox>(f, "m_combo_BPS").Text = "1200";
+                        Ui.Click(f, "m_button_OK");
+                    }
+                    first = false;
+                });
+                using (var main = new FormD01PMain())
+                {
+                    Ui.Click(main, "m_button_SetCom");
+                    Ui.Click(main, "m_button_SetCom");
+                }
+                Assert.Equal(new[] { "COM1", "9600", "None" }, new[] { CGlobalVar.stic_strCom, CGlobalVar.stic_strBps, CGlobalVar.stic_strParity });
+            });
+        }
+
         /// <summary>Opens the main window as the program starts it, with the stand-in module on COM1.</summary>
         static FormD01PMain Start()
         {
