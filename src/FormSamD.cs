@@ -92,7 +92,6 @@ namespace D01校准测试
             // 
             // m_button_OK
             // 
-            this.m_button_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.m_button_OK.Image = global::D01校准测试.Properties.Resources.OK;
             this.m_button_OK.Location = new System.Drawing.Point(101, 129);
             this.m_button_OK.Name = "m_button_OK";
@@ -155,6 +154,9 @@ namespace D01校准测试
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
+            // OK is the result only once the point has been sent and answered; a failure leaves
+            // the dialog open.
+            this.DialogResult = DialogResult.OK;
             this.Close();
         }
 	}
