@@ -153,9 +153,15 @@ namespace D01校准测试
                 return;
             }
 
-            // Convert.ToSingle throws FormatException on text that is not a number. Nothing here
-            // catches it, so a malformed entry ends the click handler before any command is sent.
-            // Parsing follows the current culture's decimal separator.
+            // Every field must also be a number before any command is sent, so a malformed entry
+            // shows the same message instead of ending the handler with an exception. Parsing
+            // follows the current culture's decimal separator.
+            float fTest;
+            if (!float.TryParse(m_Edit_I4.Text.Trim(), out fTest) || !float.TryParse(m_Edit_I20.Text.Trim(), out fTest) || !float.TryParse(m_Edit_OutI1.Text.Trim(), out fTest) || !float.TryParse(m_Edit_OutI2.Text.Trim(), out fTest) || !float.TryParse(m_Edit_OutI3.Text.Trim(), out fTest) || !float.TryParse(m_Edit_OutI4.Text.Trim(), out fTest) || !float.TryParse(m_Edit_OutI5.Text.Trim(), out fTest))
+            {
+                MessageBox.Show("参数设置错误！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             float Value4_0 = Convert.ToSingle(m_Edit_I4.Text.Trim());
             float Value20_0 = Convert.ToSingle(m_Edit_I20.Text.Trim());
 
@@ -327,10 +333,10 @@ namespace D01校准测试
     public class OperateIniFile
     {
         [DllImport("kernel32")]
-        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+        private static extern int WritePrivateProfileString(string section, string key, string val, string filePath);
 
         [DllImport("kernel32")]
-        private static extern long GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
+        private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
 
         /// <summary>
         /// 读INI文件指定Key值的函数
@@ -374,7 +380,7 @@ namespace D01校准测试
             }
             // WritePrivateProfileString returns zero on failure. SaveSettings stops at the first
             // key that fails, so keys after it keep their old values.
-            long OpStation = WritePrivateProfileString(Section, Key, Value, iniFilePath);
+            int OpStation = WritePrivateProfileString(Section, Key, Value, iniFilePath);
             if (OpStation == 0)
             {
                 return false;

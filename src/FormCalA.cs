@@ -168,13 +168,18 @@ namespace D01校准测试
                 return;
             }
 
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam1.Text.Trim(), out fTest))
+            {
+                MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             float fMin = Convert.ToSingle(m_Edit_PressMin.Text.Trim());
             float fMax = Convert.ToSingle(m_Edit_PressMax.Text.Trim());
             float fSam = Convert.ToSingle(m_Edit_Sam1.Text.Trim());
 
             // Both ends are inclusive, so a sample at exactly Min or exactly Max is accepted.
-            // Convert.ToSingle above throws on text that is not numeric, and no check catches
-            // that.
             if (fSam < fMin || fSam > fMax)
             {
                 MessageBox.Show("采样点超出范围，请重新设置！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -251,6 +256,7 @@ namespace D01校准测试
             formSamA.m_nSamPress = (int)(30000f * fSam / (fMax - fMin));
             formSamA.m_nSamNum = 1;
             DialogResult dlgResult = formSamA.ShowDialog();
+            formSamA.Dispose();
             if (dlgResult == DialogResult.OK)
             {
                 // The reading is assembled little-endian from the first four bytes of the last
@@ -302,6 +308,13 @@ namespace D01校准测试
                 return;
             }
 
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam2.Text.Trim(), out fTest))
+            {
+                MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             float fMin = Convert.ToSingle(m_Edit_PressMin.Text.Trim());
             float fMax = Convert.ToSingle(m_Edit_PressMax.Text.Trim());
             float fSam = Convert.ToSingle(m_Edit_Sam2.Text.Trim());
@@ -369,6 +382,7 @@ namespace D01校准测试
             formSamA.m_nSamPress = (int)(30000f * fSam / (fMax - fMin));
             formSamA.m_nSamNum = 2;
             DialogResult dlgResult = formSamA.ShowDialog();
+            formSamA.Dispose();
             if (dlgResult == DialogResult.OK)
             {
                 arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
@@ -414,6 +428,13 @@ namespace D01校准测试
                 return;
             }
 
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam3.Text.Trim(), out fTest))
+            {
+                MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             float fMin = Convert.ToSingle(m_Edit_PressMin.Text.Trim());
             float fMax = Convert.ToSingle(m_Edit_PressMax.Text.Trim());
             float fSam = Convert.ToSingle(m_Edit_Sam3.Text.Trim());
@@ -481,6 +502,7 @@ namespace D01校准测试
             formSamA.m_nSamPress = (int)(30000f * fSam / (fMax - fMin));
             formSamA.m_nSamNum = 3;
             DialogResult dlgResult = formSamA.ShowDialog();
+            formSamA.Dispose();
             if (dlgResult == DialogResult.OK)
             {
                 arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
@@ -526,6 +548,13 @@ namespace D01校准测试
                 return;
             }
 
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam4.Text.Trim(), out fTest))
+            {
+                MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             float fMin = Convert.ToSingle(m_Edit_PressMin.Text.Trim());
             float fMax = Convert.ToSingle(m_Edit_PressMax.Text.Trim());
             float fSam = Convert.ToSingle(m_Edit_Sam4.Text.Trim());
@@ -593,6 +622,7 @@ namespace D01校准测试
             formSamA.m_nSamPress = (int)(30000f * fSam / (fMax - fMin));
             formSamA.m_nSamNum = 4;
             DialogResult dlgResult = formSamA.ShowDialog();
+            formSamA.Dispose();
             if (dlgResult == DialogResult.OK)
             {
                 arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
@@ -638,6 +668,13 @@ namespace D01校准测试
                 return;
             }
 
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam5.Text.Trim(), out fTest))
+            {
+                MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             float fMin = Convert.ToSingle(m_Edit_PressMin.Text.Trim());
             float fMax = Convert.ToSingle(m_Edit_PressMax.Text.Trim());
             float fSam = Convert.ToSingle(m_Edit_Sam5.Text.Trim());
@@ -705,6 +742,7 @@ namespace D01校准测试
             formSamA.m_nSamPress = (int)(30000f * fSam / (fMax - fMin));
             formSamA.m_nSamNum = 5;
             DialogResult dlgResult = formSamA.ShowDialog();
+            formSamA.Dispose();
             if (dlgResult == DialogResult.OK)
             {
                 arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
@@ -887,6 +925,16 @@ namespace D01校准测试
                 return;
             }
 
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam1.Text.Trim(), out fTest) || !float.TryParse(m_Edit_Sam5.Text.Trim(), out fTest)
+                || (m_Edit_Sam2.Text.Trim() != "" && !float.TryParse(m_Edit_Sam2.Text.Trim(), out fTest))
+                || (m_Edit_Sam3.Text.Trim() != "" && !float.TryParse(m_Edit_Sam3.Text.Trim(), out fTest))
+                || (m_Edit_Sam4.Text.Trim() != "" && !float.TryParse(m_Edit_Sam4.Text.Trim(), out fTest)))
+            {
+                MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             float fMin = Convert.ToSingle(m_Edit_PressMin.Text.Trim());
             float fMax = Convert.ToSingle(m_Edit_PressMax.Text.Trim());
             float fSam1 = Convert.ToSingle(m_Edit_Sam1.Text.Trim());
@@ -1224,9 +1272,9 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x10;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 3;
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(6);//采样点数
-            // Convert.ToInt16 throws a FormatException if the combo text is empty or not a number,
-            // for example before any point count has been chosen.
-            tmp = Convert.ToInt16(m_cmb_SamNum.Text);
+            // Text that is empty or not a number, for example before any point count has been
+            // chosen, leaves 0 and is reported as a selection error.
+            Int16.TryParse(m_cmb_SamNum.Text, out tmp);
             // Only 2..5 are accepted. The combo offers 2, 3 and 5, but 4 passes this check if it
             // is typed in.
             if (tmp < 2 || tmp > 5)

@@ -243,11 +243,17 @@ namespace D01校准测试
                 System.Windows.Forms.MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam1.Text.Trim(), out fTest))
+            {
+                System.Windows.Forms.MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             float fSigRangeMin = Convert.ToSingle(m_Edit_PressMin.Text.Trim());
             float fSigRangeMax = Convert.ToSingle(m_Edit_PressMax.Text.Trim());
             float fSam1 = Convert.ToSingle(m_Edit_Sam1.Text.Trim());
-            // The point must lie within the entered range, inclusive. Text that is not a number
-            // makes Convert.ToSingle throw before this check.
+            // The point must lie within the entered range, inclusive.
             if (fSam1 < fSigRangeMin || fSam1 > fSigRangeMax)
             {
                 System.Windows.Forms.MessageBox.Show("采样点超出范围，请重新设置！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -311,6 +317,7 @@ namespace D01校准测试
             fSamD.m_nSamPress = (int)(fSam1 * Math.Pow(10, m_cmb_DataFormat.SelectedIndex));  //  小数转换整型
             fSamD.m_nSamNum = 1;   //  第1个校准点
             DialogResult dResult = fSamD.ShowDialog(); //  弹出校准测试窗口
+            fSamD.Dispose();
             if (dResult == DialogResult.OK)  //确定采样
             {
                 // The 32-bit AD count is taken big-endian from bytes 3..6 of the last reply. This
@@ -358,6 +365,13 @@ namespace D01校准测试
                 m_button_StartDis.Text = "开始测量";
             }
             if (m_Edit_PressMin.Text.Trim() == "" || m_Edit_PressMax.Text.Trim() == "" || m_Edit_Sam2.Text.Trim() == "")
+            {
+                System.Windows.Forms.MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam2.Text.Trim(), out fTest))
             {
                 System.Windows.Forms.MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -416,6 +430,7 @@ namespace D01校准测试
             fSamD.m_nSamPress = (int)(fSam2 * Math.Pow(10, m_cmb_DataFormat.SelectedIndex));  //  小数转换整型
             fSamD.m_nSamNum = 2;   //  第2个校准点
             DialogResult dResult = fSamD.ShowDialog(); //  弹出校准测试窗口
+            fSamD.Dispose();
             if (dResult == DialogResult.OK)  //确定采样
             {
                 nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
@@ -460,6 +475,13 @@ namespace D01校准测试
                 m_button_StartDis.Text = "开始测量";
             }
             if (m_Edit_PressMin.Text.Trim() == "" || m_Edit_PressMax.Text.Trim() == "" || m_Edit_Sam3.Text.Trim() == "")
+            {
+                System.Windows.Forms.MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam3.Text.Trim(), out fTest))
             {
                 System.Windows.Forms.MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -519,6 +541,7 @@ namespace D01校准测试
             fSamD.m_nSamPress = (int)(fSam3 * Math.Pow(10, m_cmb_DataFormat.SelectedIndex));  //  小数转换整型
             fSamD.m_nSamNum = 3;   //  第3个校准点
             DialogResult dResult = fSamD.ShowDialog(); //  弹出校准测试窗口
+            fSamD.Dispose();
             if (dResult == DialogResult.OK)  //确定采样
             {
                 nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
@@ -563,6 +586,13 @@ namespace D01校准测试
                 m_button_StartDis.Text = "开始测量";
             }
             if (m_Edit_PressMin.Text.Trim() == "" || m_Edit_PressMax.Text.Trim() == "" || m_Edit_Sam4.Text.Trim() == "")
+            {
+                System.Windows.Forms.MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam4.Text.Trim(), out fTest))
             {
                 System.Windows.Forms.MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -622,6 +652,7 @@ namespace D01校准测试
             fSamD.m_nSamPress = (int)(fSam4 * Math.Pow(10, m_cmb_DataFormat.SelectedIndex));  //  小数转换整型
             fSamD.m_nSamNum = 4;   //  第4个校准点
             DialogResult dResult = fSamD.ShowDialog(); //  弹出校准测试窗口
+            fSamD.Dispose();
             if (dResult == DialogResult.OK)  //确定采样
             {
                 nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
@@ -666,6 +697,13 @@ namespace D01校准测试
                 m_button_StartDis.Text = "开始测量";
             }
             if (m_Edit_PressMin.Text.Trim() == "" || m_Edit_PressMax.Text.Trim() == "" || m_Edit_Sam5.Text.Trim() == "")
+            {
+                System.Windows.Forms.MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam5.Text.Trim(), out fTest))
             {
                 System.Windows.Forms.MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -725,6 +763,7 @@ namespace D01校准测试
             fSamD.m_nSamPress = (int)(fSam5 * Math.Pow(10, m_cmb_DataFormat.SelectedIndex));  //  小数转换整型
             fSamD.m_nSamNum = 5;   //  第5个校准点
             DialogResult dResult = fSamD.ShowDialog(); //  弹出校准测试窗口
+            fSamD.Dispose();
             if (dResult == DialogResult.OK)  //确定采样
             {
                 nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
@@ -1086,8 +1125,8 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendModbus[2] = 0x00;
             CGlobalVar.m_SerialComu.m_SendModbus[3] = 0x10;  //  校准点数
             // The point count is taken from the text, not the index, so the values "2", "3" and
-            // "5" are sent as the actual count. Non-numeric text makes Convert throw.
-            nVal = Convert.ToInt16(m_cmb_SamNum.Text);
+            // "5" are sent as the actual count. Non-numeric text leaves 0, a selection error.
+            Int16.TryParse(m_cmb_SamNum.Text, out nVal);
             if (nVal < 2 || nVal > 5)
             {
                 System.Windows.Forms.MessageBox.Show("采样点选择错误！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1213,6 +1252,16 @@ namespace D01校准测试
                 return;
             }
 
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam1.Text.Trim(), out fTest) || !float.TryParse(m_Edit_Sam5.Text.Trim(), out fTest)
+                || (m_Edit_Sam2.Text.Trim() != "" && !float.TryParse(m_Edit_Sam2.Text.Trim(), out fTest))
+                || (m_Edit_Sam3.Text.Trim() != "" && !float.TryParse(m_Edit_Sam3.Text.Trim(), out fTest))
+                || (m_Edit_Sam4.Text.Trim() != "" && !float.TryParse(m_Edit_Sam4.Text.Trim(), out fTest)))
+            {
+                System.Windows.Forms.MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             float fSigRangeMin = Convert.ToSingle(m_Edit_PressMin.Text.Trim());
             float fSigRangeMax = Convert.ToSingle(m_Edit_PressMax.Text.Trim());
             float fSam1 = Convert.ToSingle(m_Edit_Sam1.Text.Trim());
@@ -1505,21 +1554,24 @@ namespace D01校准测试
                         m_nNumOutTime++;
                         if (!CGlobalVar.m_SerialComu.Write485Cmd())     //发送采样指令失败！
                         {
-                            // This is the only UI update in the catch branch, and it happens
-                            // directly on the serial thread without Invoke.
+                            // This path runs on the serial thread, so the button caption is set
+                            // through Invoke.
                             m_timer_FormCalD.Stop();  //停止采集
                             m_bSamStart = false;
-                            m_button_StartDis.Text = "开始测量";
+                            this.m_button_StartDis.Invoke(new MethodInvoker(() => { this.m_button_StartDis.Text = "开始测量"; }));
                             m_nNumSamError = 0;
                             System.Windows.Forms.MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
+                        // The resent command's reply comes with the next event; the buffer holds
+                        // nothing new to check now.
+                        return;
                     }
                     else
                     {
                         m_timer_FormCalD.Stop();  //停止采集
                         m_bSamStart = false;
-                        m_button_StartDis.Text = "开始测量";
+                        this.m_button_StartDis.Invoke(new MethodInvoker(() => { this.m_button_StartDis.Text = "开始测量"; }));
                         m_nNumSamError = 0;
                         m_nNumOutTime = 0;
                         return;
@@ -1926,8 +1978,9 @@ namespace D01校准测试
                 m_timer_FormCalD.Stop();
                 m_button_StartDis.Text = "开始测量";
             }
-            // The port buffer is cleared without checking IsOpen, unlike the other buttons.
-            CGlobalVar.m_SerialComu.m_SerialMain.DiscardInBuffer();
+            // The port buffer is cleared only while the port is open; the dialog opens either way.
+            if (CGlobalVar.m_SerialComu.m_SerialMain.IsOpen)
+                CGlobalVar.m_SerialComu.m_SerialMain.DiscardInBuffer();
             CGlobalVar.FrmChgComu.m_Edit_ComuAddr.Text = Convert.ToString(CGlobalVar.ADDR);
             CGlobalVar.FrmChgComu.m_cmb_bps.Text = CGlobalVar.stic_strBps;
             CGlobalVar.FrmChgComu.m_cmb_Parity.Text = CGlobalVar.stic_strParity;

@@ -129,6 +129,13 @@ namespace D01校准测试
         private bool SetPreCalParam2()
         {
             short nTemp = 0;
+            // The span limits written below must be numbers; nothing is sent otherwise.
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin2.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax2.Text.Trim(), out fTest))
+            {
+                MessageBox.Show("请设置校准量程！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return false;
+            }
             //设置信号范围
             CGlobalVar.m_SerialComu.m_SendModbus[0] = (byte)(CGlobalVar.ADDR);
             CGlobalVar.m_SerialComu.m_SendModbus[1] = 6;
@@ -202,7 +209,7 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendModbus[2] = 0;
             CGlobalVar.m_SerialComu.m_SendModbus[3] = 66;
             // The sample count is sent as the number shown (2, 3 or 5), not as the combo index.
-            nTemp = Convert.ToInt16(m_cmb_SamNum2.Text);
+            Int16.TryParse(m_cmb_SamNum2.Text, out nTemp);
             if (nTemp < 2 || nTemp > 5)
             {
                 MessageBox.Show("采样点选择错误！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -370,17 +377,19 @@ namespace D01校准测试
                         {
                             m_timer_FormCalD_2.Stop();
                             m_bSamStart = false;
-                            m_button_StartDis2.Text = "开始测量";
+                            m_button_StartDis2.Invoke(new MethodInvoker(() => { m_button_StartDis2.Text = "开始测量"; }));
                             m_nNumSamError = 0;
                             MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
+                        // The resent query's reply comes with the next event.
+                        return;
                     }
                     else
                     {
                         m_timer_FormCalD_2.Stop();
                         m_bSamStart = false;
-                        m_button_StartDis2.Text = "开始测量";
+                        m_button_StartDis2.Invoke(new MethodInvoker(() => { m_button_StartDis2.Text = "开始测量"; }));
                         m_nNumSamError = 0;
                         m_nNumOutTime = 0;
                         return;
@@ -464,6 +473,13 @@ namespace D01校准测试
                 MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin2.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax2.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam1_2.Text.Trim(), out fTest))
+            {
+                MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             fPressMin = Convert.ToSingle(m_Edit_PressMin2.Text.Trim());
             fPressMax = Convert.ToSingle(m_Edit_PressMax2.Text.Trim());
             fValue = Convert.ToSingle(m_Edit_Sam1_2.Text.Trim());
@@ -498,6 +514,7 @@ namespace D01校准测试
             formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
             formSam.m_nSamNum = 1;
             System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
+            formSam.Dispose();
             if (ret == System.Windows.Forms.DialogResult.OK)
             {
                 // The 32-bit big-endian AD count is taken from bytes 3 to 6 of the shared receive
@@ -532,6 +549,13 @@ namespace D01校准测试
                 MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin2.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax2.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam2_2.Text.Trim(), out fTest))
+            {
+                MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             fPressMin = Convert.ToSingle(m_Edit_PressMin2.Text.Trim());
             fPressMax = Convert.ToSingle(m_Edit_PressMax2.Text.Trim());
             fValue = Convert.ToSingle(m_Edit_Sam2_2.Text.Trim());
@@ -562,6 +586,7 @@ namespace D01校准测试
             formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
             formSam.m_nSamNum = 2;
             System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
+            formSam.Dispose();
             if (ret == System.Windows.Forms.DialogResult.OK)
             {
                 nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
@@ -590,6 +615,13 @@ namespace D01校准测试
                 m_button_StartDis2.Text = "开始测量";
             }
             if (m_Edit_PressMin2.Text.Trim() == "" || m_Edit_PressMax2.Text.Trim() == "" || m_Edit_Sam3_2.Text.Trim() == "")
+            {
+                MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin2.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax2.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam3_2.Text.Trim(), out fTest))
             {
                 MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -624,6 +656,7 @@ namespace D01校准测试
             formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
             formSam.m_nSamNum = 3;
             System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
+            formSam.Dispose();
             if (ret == System.Windows.Forms.DialogResult.OK)
             {
                 nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
@@ -652,6 +685,13 @@ namespace D01校准测试
                 m_button_StartDis2.Text = "开始测量";
             }
             if (m_Edit_PressMin2.Text.Trim() == "" || m_Edit_PressMax2.Text.Trim() == "" || m_Edit_Sam4_2.Text.Trim() == "")
+            {
+                MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin2.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax2.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam4_2.Text.Trim(), out fTest))
             {
                 MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -686,6 +726,7 @@ namespace D01校准测试
             formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
             formSam.m_nSamNum = 4;
             System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
+            formSam.Dispose();
             if (ret == System.Windows.Forms.DialogResult.OK)
             {
                 nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
@@ -714,6 +755,13 @@ namespace D01校准测试
                 m_button_StartDis2.Text = "开始测量";
             }
             if (m_Edit_PressMin2.Text.Trim() == "" || m_Edit_PressMax2.Text.Trim() == "" || m_Edit_Sam5_2.Text.Trim() == "")
+            {
+                MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin2.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax2.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam5_2.Text.Trim(), out fTest))
             {
                 MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -774,6 +822,7 @@ namespace D01校准测试
             formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
             formSam.m_nSamNum = 5;
             System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
+            formSam.Dispose();
             if (ret == System.Windows.Forms.DialogResult.OK)
             {
                 nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
@@ -928,6 +977,16 @@ namespace D01校准测试
                 return;
             }
             //检查采样点值
+            float fTest;
+            if (!float.TryParse(m_Edit_PressMin2.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax2.Text.Trim(), out fTest)
+                || !float.TryParse(m_Edit_Sam1_2.Text.Trim(), out fTest) || !float.TryParse(m_Edit_Sam5_2.Text.Trim(), out fTest)
+                || (m_Edit_Sam2_2.Text.Trim() != "" && !float.TryParse(m_Edit_Sam2_2.Text.Trim(), out fTest))
+                || (m_Edit_Sam3_2.Text.Trim() != "" && !float.TryParse(m_Edit_Sam3_2.Text.Trim(), out fTest))
+                || (m_Edit_Sam4_2.Text.Trim() != "" && !float.TryParse(m_Edit_Sam4_2.Text.Trim(), out fTest)))
+            {
+                MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             fPressMin = Convert.ToSingle(m_Edit_PressMin2.Text.Trim());
             fPressMax = Convert.ToSingle(m_Edit_PressMax2.Text.Trim());
             float fS1 = Convert.ToSingle(m_Edit_Sam1_2.Text.Trim());
@@ -1151,8 +1210,9 @@ namespace D01校准测试
                 m_button_StartDis2.Text = "开始测量";
             }
             // The current address and line settings are copied into the shared FrmChgComu02 dialog
-            // before it is shown modally.
-            CGlobalVar.m_SerialComu.m_SerialMain.DiscardInBuffer();//清空接受缓冲区
+            // before it is shown modally; the buffer is cleared only while the port is open.
+            if (CGlobalVar.m_SerialComu.m_SerialMain.IsOpen)
+                CGlobalVar.m_SerialComu.m_SerialMain.DiscardInBuffer();//清空接受缓冲区
             CGlobalVar.FrmChgComu02.m_Edit_ComuAddr.Text = Convert.ToString(CGlobalVar.ADDR);
             CGlobalVar.FrmChgComu02.m_cmb_bps.Text = CGlobalVar.stic_strBps;
             CGlobalVar.FrmChgComu02.m_cmb_Parity.Text = CGlobalVar.stic_strParity;

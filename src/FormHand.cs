@@ -495,12 +495,28 @@ namespace D01校准测试
                 return;
             }
 
-            // Convert.ToSingle parses with the current culture and throws FormatException on text
-            // that is not a number. The same applies to every conversion below.
+            // Every value must be a number, parsed with the current culture, before the first write,
+            // so malformed text shows its message and leaves the module untouched. The 4 mA and
+            // 20 mA counts are whole numbers, checked only while the check box has them written.
+            float fTest;
+            Int16 nTest;
+            if (!float.TryParse(m_Edit_PressMin.Text.Trim(), out fTest) || !float.TryParse(m_Edit_PressMax.Text.Trim(), out fTest) || !float.TryParse(m_Edit_Sam1.Text.Trim(), out fTest) ||
+                !float.TryParse(m_Edit_Sam2.Text.Trim(), out fTest) || !float.TryParse(m_Edit_Sam3.Text.Trim(), out fTest) || !float.TryParse(m_Edit_Sam4.Text.Trim(), out fTest) || !float.TryParse(m_Edit_Sam5.Text.Trim(), out fTest))
+            {
+                MessageBox.Show("请设置采样参数！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            if ((m_checkBox_I.Checked && (!Int16.TryParse(m_Edit_I4.Text.Trim(), out nTest) || !Int16.TryParse(m_Edit_I20.Text.Trim(), out nTest))) ||
+                !float.TryParse(m_Edit_OutI1.Text.Trim(), out fTest) || !float.TryParse(m_Edit_OutI2.Text.Trim(), out fTest) || !float.TryParse(m_Edit_OutI3.Text.Trim(), out fTest) ||
+                !float.TryParse(m_Edit_OutI4.Text.Trim(), out fTest) || !float.TryParse(m_Edit_OutI5.Text.Trim(), out fTest))
+            {
+                MessageBox.Show("参数设置错误！","错误",MessageBoxButtons.OK,MessageBoxIcon.Stop);
+                return;
+            }
             float fmin = Convert.ToSingle(m_Edit_PressMin.Text.Trim());
             float fmax = Convert.ToSingle(m_Edit_PressMax.Text.Trim());
 
-            Int16 Temp = 0;
+            int Temp = 0;
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Clear();
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
@@ -511,7 +527,7 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(9);
             // The value sent mirrors the reversed list order used when reading. Index 0 ("+/-5mV")
             // sends 7 and index 7 ("+/-80mV") sends 0.
-            if((7-m_cmb_SigRange.SelectedIndex)<0)
+            if(m_cmb_SigRange.SelectedIndex<0 || (7-m_cmb_SigRange.SelectedIndex)<0)
             {
                 MessageBox.Show("信号范围选择错误！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -568,8 +584,8 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 3;
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(6);
             // The point count is taken from the combo text, so "2", "3" and "5" give 2, 3 and 5.
-            // It must lie in 2..5. Non-numeric text throws.
-            Temp = Convert.ToInt16(m_cmb_SamNum.Text);
+            // It must lie in 2..5. Non-numeric text leaves 0 and is refused.
+            int.TryParse(m_cmb_SamNum.Text, out Temp);
             if (Temp<2 || Temp>5)
             {
                 MessageBox.Show("采样点选择错误！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -796,9 +812,9 @@ namespace D01校准测试
                 }
 
                 // Output points are entered in mA and sent in thousandths. For example, 4 becomes
-                // 4000 and 20 becomes 20000. The accepted range 3000..23000 is 3 mA to 23 mA, well
-                // inside Int16.
-                Temp = (Int16)(Convert.ToSingle(m_Edit_OutI1.Text.Trim()) * 1000);
+                // 4000 and 20 becomes 20000. The range 3000..23000 (3 mA to 23 mA) is checked
+                // before the value is cut to the 16 bits that are sent.
+                Temp = (int)(Convert.ToSingle(m_Edit_OutI1.Text.Trim()) * 1000);
                 if (Temp<3000 || Temp>23000)
                 {
                     MessageBox.Show("电流参数超出范围，请重新设置！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -827,7 +843,7 @@ namespace D01校准测试
                 // An extra 200 ms pause follows the output-point write.
                 Thread.Sleep(200);
 
-                Temp = (Int16)(Convert.ToSingle(m_Edit_OutI2.Text.Trim()) * 1000);
+                Temp = (int)(Convert.ToSingle(m_Edit_OutI2.Text.Trim()) * 1000);
                 if (Temp < 3000 || Temp > 23000)
                 {
                     MessageBox.Show("电流参数超出范围，请重新设置！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -855,7 +871,7 @@ namespace D01校准测试
                 m_progressBar_Hand.Value += 7;
                 Thread.Sleep(200);
 
-                Temp = (Int16)(Convert.ToSingle(m_Edit_OutI3.Text.Trim()) * 1000);
+                Temp = (int)(Convert.ToSingle(m_Edit_OutI3.Text.Trim()) * 1000);
                 if (Temp < 3000 || Temp > 23000)
                 {
                     MessageBox.Show("电流参数超出范围，请重新设置！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -883,7 +899,7 @@ namespace D01校准测试
                 Thread.Sleep(200);
                 m_progressBar_Hand.Value += 7;
 
-                Temp = (Int16)(Convert.ToSingle(m_Edit_OutI4.Text.Trim()) * 1000);
+                Temp = (int)(Convert.ToSingle(m_Edit_OutI4.Text.Trim()) * 1000);
                 if (Temp < 3000 || Temp > 23000)
                 {
                     MessageBox.Show("电流参数超出范围，请重新设置！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -911,7 +927,7 @@ namespace D01校准测试
                 Thread.Sleep(200);
                 m_progressBar_Hand.Value += 7;
 
-                Temp = (Int16)(Convert.ToSingle(m_Edit_OutI5.Text.Trim()) * 1000);
+                Temp = (int)(Convert.ToSingle(m_Edit_OutI5.Text.Trim()) * 1000);
                 if (Temp < 3000 || Temp > 23000)
                 {
                     MessageBox.Show("电流参数超出范围，请重新设置！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);

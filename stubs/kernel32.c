@@ -2,7 +2,7 @@
  * Stand-in for the two Windows profile (INI file) functions that OperateIniFile calls through
  * [DllImport("kernel32")]. Built as libkernel32.so beside the program, where Mono finds it.
  * It really reads and writes INI files: [section] lines and key=value lines. A '\' in the path is
- * taken as '/'. Both return a 64-bit value, as the C# declarations read a long.
+ * taken as '/'. Both return a 32-bit int, as the Windows functions do.
  */
 #include <stdio.h>
 #include <stdlib.h>
@@ -55,8 +55,8 @@ static int is_key(char *line, const char *key, char **value_out)
     return 1;
 }
 
-long GetPrivateProfileString(const char *section, const char *key, const char *def, char *ret,
-                             int size, const char *file)
+int GetPrivateProfileString(const char *section, const char *key, const char *def, char *ret,
+                            int size, const char *file)
 {
     char line[LINE_MAX_LEN], *value;
     const char *name, *found = def ? def : "";
@@ -94,8 +94,8 @@ long GetPrivateProfileString(const char *section, const char *key, const char *d
     return n;
 }
 
-long WritePrivateProfileString(const char *section, const char *key, const char *value,
-                               const char *file)
+int WritePrivateProfileString(const char *section, const char *key, const char *value,
+                              const char *file)
 {
     char line[LINE_MAX_LEN], *old, *out = NULL;
     const char *name;

@@ -288,15 +288,29 @@ namespace D01Tests
                 C<ComboBox>(f, "m_cmb_PressUnit").SelectedIndex = -1;
                 C<ComboBox>(f, "m_cmb_PressUnit").Text = "psi";
                 Ui.Click(f, "m_button_PreCal");
-                Assert.Equal(new[] { "请设置采样参数！", "采样点超出范围，请重新设置！", "请设置采样参数！", "单位选择错误！" }, Ui.Messages);
+                C<ComboBox>(f, "m_cmb_PressUnit").SelectedIndex = 0;
+                C<ComboBox>(f, "m_cmb_SamNum").SelectedIndex = -1;     // no point count yet
+                C<ComboBox>(f, "m_cmb_SamNum").Text = "";
+                Ui.Click(f, "m_button_PreCal");
+                Setup(f, 2, "10", "20", "3O", "40", "50");              // a letter O in a number
+                Ui.Click(f, "m_button_Sam3");
+                Ui.Click(f, "m_button_AutoCal");
+                Assert.Equal(new[] { "请设置采样参数！", "采样点超出范围，请重新设置！", "请设置采样参数！", "单位选择错误！",
+                    "采样点选择错误！", "请设置采样参数！", "请设置采样参数！" }, Ui.Messages);
                 Assert.Equal(new[] { 0, 5 }, new[] { Param(3), Param(6) });
 
                 Ui.Messages.Clear();
                 Box(f, "m_Edit_OutA3").Text = "12";
-                // the rejected entry leaves the dialog open; the harness then cancels it
-                Ui.When<FormAdjustI>(a => { a.m_Edit_OutI3.Text = "21"; Ui.Click(a, "m_button_OK"); });
+                // the rejected entries leave the dialog open; the harness then cancels it
+                Ui.When<FormAdjustI>(a =>
+                {
+                    a.m_Edit_OutI3.Text = "12mA";
+                    Ui.Click(a, "m_button_OK");
+                    a.m_Edit_OutI3.Text = "21";
+                    Ui.Click(a, "m_button_OK");
+                });
                 Ui.Click(f, "m_button_AdjustI");
-                Assert.Equal(new[] { "电流参数超出范围，请重新设置！", "电流设置取消！" }, Ui.Messages);
+                Assert.Equal(new[] { "参数设置错误！", "电流参数超出范围，请重新设置！", "电流设置取消！" }, Ui.Messages);
                 Assert.Equal("12", Box(f, "m_Edit_OutA3").Text);
                 Assert.Equal(new[] { 200, 1375, 12000 }, new[] { Param(0x10), Param(0x11), Param(0x12) });
             });

@@ -283,21 +283,41 @@ namespace D01Tests
                 Fill(f, "3", 2, "0", "300", "10", "", "20", "", "301");
                 Ui.Click(f, "m_button_Sam5_2");       //beyond the span
                 Ui.Click(f, "m_button_AutoCalD2");
+                Fill(f, "3", 2, "0", "300", "10", "", "2O", "", "30");     //a letter O in a number
+                Ui.Click(f, "m_button_Sam3_2");
+                Ui.Click(f, "m_button_AutoCalD2");
+                Fill(f, "3", 2, "O", "300", "10", "", "20", "", "30");
+                Ui.Click(f, "m_button_PreCal2");
                 Ui.When<FormChgComu02>(c =>
                 {
                     c.m_Edit_ComuAddr.Text = "256";
                     Ui.Click(c, "m_button_OK");
+                    c.m_Edit_ComuAddr.Text = "";
+                    Ui.Click(c, "m_button_OK");
+                    c.m_Edit_ComuAddr.Text = "0";
+                    Ui.Click(c, "m_button_ChgAddr");
                     c.m_Edit_ComuAddr.Text = "1";
                     c.m_cmb_bps.Text = "1200";
                     Ui.Click(c, "m_button_OK");
+                    Ui.Click(c, "m_button_ChgBps");
                     c.m_cmb_bps.Text = "9600";
                     c.m_cmb_Parity.Text = "Mark";
                     Ui.Click(c, "m_button_OK");
+                    Ui.Click(c, "m_button_ChgJY");
                 });
                 Ui.Click(f, "m_button_ChgParam2");
                 Assert.Equal(new[] { "请设置采样参数！", "请设置校准量程！", "请设置采样参数！", "采样点超出范围，请重新设置！", "采样点超出范围，请重新设置！",
-                    "地址超出范围！", "波特率选择错误！", "奇偶校验选择错误！" }, Ui.Messages);
-                Assert.Equal(new[] { 4, 5 }, new[] { 0x43, 0x42 }.Select(Reg));   //the module's start values
+                    "请设置采样参数！", "请设置采样参数！", "请设置校准量程！",
+                    "地址超出范围！", "地址超出范围！", "地址超出范围！", "波特率选择错误！", "波特率选择错误！", "奇偶校验选择错误！", "奇偶校验选择错误！" }, Ui.Messages);
+                Assert.Equal(1, CGlobalVar.ADDR);
+                Assert.Equal(new[] { 4, 5, 1, 3, 0 }, new[] { 0x43, 0x42, 0x0D, 0x0F, 0x44 }.Select(Reg));   //the module's start values
+
+                // With the port closed the settings dialog still opens.
+                CGlobalVar.m_SerialComu.m_SerialMain.Close();
+                bool opened = false;
+                Ui.When<FormChgComu02>(c => opened = true);
+                Ui.Click(f, "m_button_ChgParam2");
+                Assert.True(opened);
             });
         }
     }

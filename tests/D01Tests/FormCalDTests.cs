@@ -285,23 +285,41 @@ namespace D01Tests
                 Ui.Click(f, "m_button_AutoCalD");      // Sam1 still 300.5
                 Cmb(f, "m_cmb_SamNum").Text = "4";
                 Ui.Click(f, "m_button_AutoCalD");
+                Points(f, 2, "1O", "50", "100", "150", "200");     // a letter O in a number
+                Ui.Click(f, "m_button_Sam1");
+                Ui.Click(f, "m_button_AutoCalD");
                 Ui.When<FormChgComu>(c =>
                 {
                     c.m_Edit_ComuAddr.Text = "256";
                     Ui.Click(c, "m_button_OK");
+                    c.m_Edit_ComuAddr.Text = "";
+                    Ui.Click(c, "m_button_OK");
+                    c.m_Edit_ComuAddr.Text = "0";
+                    Ui.Click(c, "m_button_ChgAddr");
                     c.m_Edit_ComuAddr.Text = "9";
                     c.m_cmb_bps.Text = "1200";
                     Ui.Click(c, "m_button_OK");
+                    Ui.Click(c, "m_button_ChgBps");
                     c.m_cmb_bps.Text = "9600";
                     c.m_cmb_Parity.Text = "Mark";
                     Ui.Click(c, "m_button_OK");
+                    Ui.Click(c, "m_button_ChgJY");
                 });
                 Ui.Click(f, "m_button_ChgParam");
                 Assert.Equal(new[] { "请设置采样参数！", "采样点超出范围，请重新设置！", "请设置校准量程！", "请设置采样参数！",
-                    "采样点超出范围，请重新设置！", "校准点选择错误！", "地址超出范围！", "波特率选择错误！", "奇偶校验选择错误！" }, Ui.Messages);
+                    "采样点超出范围，请重新设置！", "校准点选择错误！", "请设置采样参数！", "请设置采样参数！",
+                    "地址超出范围！", "地址超出范围！", "地址超出范围！", "波特率选择错误！", "波特率选择错误！", "奇偶校验选择错误！", "奇偶校验选择错误！" }, Ui.Messages);
                 Assert.Equal(2, CGlobalVar.ADDR);
-                Assert.Equal(new[] { 15000, 1, 5 }, new[] { Reg(0x04), Reg(0x12), Reg(0x10) });
+                Assert.Equal("9600", CGlobalVar.stic_strBps);
+                Assert.Equal(new[] { 15000, 1, 5, 2, 3, 0 }, new[] { Reg(0x04), Reg(0x12), Reg(0x10), Reg(0x00), Reg(0x01), Reg(0x06) });
                 Assert.Equal(new[] { "", "", "", "", "" }, Boxes(f, "m_Edit_SamAD"));
+
+                // With the port closed the settings dialog still opens.
+                CGlobalVar.m_SerialComu.m_SerialMain.Close();
+                bool opened = false;
+                Ui.When<FormChgComu>(c => opened = true);
+                Ui.Click(f, "m_button_ChgParam");
+                Assert.True(opened);
             });
         }
 
@@ -334,7 +352,10 @@ namespace D01Tests
                 Ui.When<FormSamD>(s => { });
                 Ui.Click(f, "m_button_Sam1");
                 Ui.Click(f, "m_button_AutoCalD");
-                Assert.Equal(new[] { "校准过程取消！", "校准过程取消，请重新校准！" }, Said());
+                // A point that the module does not take leaves the sample window open, not OK.
+                Ui.When<FormSamD>(s => { CGlobalVar.ADDR = 9; Ui.Click(s, "m_button_OK"); CGlobalVar.ADDR = 2; });
+                Ui.Click(f, "m_button_Sam1");
+                Assert.Equal(new[] { "校准过程取消！", "校准过程取消，请重新校准！", "指令发送失败！", "校准过程取消！" }, Said());
                 Assert.Equal(new[] { "", "", "", "", "" }, Boxes(f, "m_Edit_SamAD"));
                 Assert.Equal(15000, Reg(0x04));
             });

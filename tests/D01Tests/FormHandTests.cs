@@ -168,11 +168,21 @@ namespace D01Tests
             Job(f =>
             {
                 Fill(f);
-                Cmb(f, "SigRange").SelectedIndex = -1;   // no range picked: code 7 - (-1) = 8 is written
+                Cmb(f, "SigRange").SelectedIndex = -1;   // no range picked: refused, not written as code 7 - (-1) = 8
                 Ui.Click(f, "m_button_WriteEEP");
+                CComunication c = CGlobalVar.m_SerialComu;
+                c.m_SendCmd.m_data.Clear();
+                c.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
+                c.m_SendCmd.m_AddrH = 0;
+                c.m_SendCmd.m_CmdCode = 0x10;
+                c.m_SendCmd.m_Length = 3;
+                c.m_SendCmd.m_data.AddRange(new byte[] { 9, 8, 0 });     // range code 8
+                Assert.True(c.WriteCmd());
+                System.Threading.Thread.Sleep(100);
+                Assert.True(c.ReadCmd());
                 Box(f, "Sam5").Text = "";
                 Ui.Click(f, "m_button_ReadReset");
-                Assert.Equal(new[] { "参数写入完成！", "模块参数尚未设置，请先设置模块！" }, Ui.Messages);
+                Assert.Equal(new[] { "信号范围选择错误！", "模块参数尚未设置，请先设置模块！" }, Ui.Messages);
                 Assert.Equal("", Box(f, "Sam5").Text);
             });
         }
@@ -204,7 +214,23 @@ namespace D01Tests
                 Fill(f);
                 Box(f, "OutI2").Text = "2.9";
                 Ui.Click(f, "m_button_WriteEEP");
-                Assert.Equal(new[] { "采样点超出范围，请重新设置！", "电流参数超出范围，请重新设置！", "电流参数超出范围，请重新设置！" }, Ui.Messages);
+                Fill(f);
+                Box(f, "OutI2").Text = "70";       // 70000 uA is beyond 16 bits
+                Ui.Click(f, "m_button_WriteEEP");
+                Assert.Equal(new[] { "采样点超出范围，请重新设置！", "电流参数超出范围，请重新设置！", "电流参数超出范围，请重新设置！",
+                    "电流参数超出范围，请重新设置！" }, Ui.Messages);
+
+                // Text that is not a number is refused before anything is written.
+                Ui.Messages.Clear();
+                Fill(f);
+                Box(f, "Sam2").Text = "4O";
+                Ui.Click(f, "m_button_WriteEEP");
+                Fill(f);
+                Box(f, "I20").Text = "4000.5";
+                Ui.Click(f, "m_button_WriteEEP");
+                Assert.Equal(new[] { "请设置采样参数！", "参数设置错误！" }, Ui.Messages);
+                Ui.Click(f, "m_button_ReadReset");
+                Assert.Equal(new[] { "8.0" }, Texts(f, "OutI2"));
             });
         }
     }
