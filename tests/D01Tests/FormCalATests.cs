@@ -35,7 +35,7 @@ namespace D01Tests
         static TextBox Box(FormCalA f, string name) { return Ui.Get<TextBox>(f, name); }
 
         /// <summary>Sends one framed request as the forms do and returns the reply data.</summary>
-        static List<byte> Frame(byte cmd, params byte[] data)
+        internal static List<byte> Frame(byte cmd, params byte[] data)
         {
             CComunication com = CGlobalVar.m_SerialComu;
             com.m_SendCmd.m_data.Clear();

@@ -170,16 +170,7 @@ namespace D01Tests
                 Fill(f);
                 Cmb(f, "SigRange").SelectedIndex = -1;   // no range picked: refused, not written as code 7 - (-1) = 8
                 Ui.Click(f, "m_button_WriteEEP");
-                CComunication c = CGlobalVar.m_SerialComu;
-                c.m_SendCmd.m_data.Clear();
-                c.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
-                c.m_SendCmd.m_AddrH = 0;
-                c.m_SendCmd.m_CmdCode = 0x10;
-                c.m_SendCmd.m_Length = 3;
-                c.m_SendCmd.m_data.AddRange(new byte[] { 9, 8, 0 });     // range code 8
-                Assert.True(c.WriteCmd());
-                System.Threading.Thread.Sleep(100);
-                Assert.True(c.ReadCmd());
+                FormCalATests.Frame(0x10, 9, 8, 0);     // range code 8
                 Box(f, "Sam5").Text = "";
                 Ui.Click(f, "m_button_ReadReset");
                 Assert.Equal(new[] { "信号范围选择错误！", "模块参数尚未设置，请先设置模块！" }, Ui.Messages);
