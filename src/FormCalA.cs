@@ -28,7 +28,7 @@ namespace D01校准测试
 
             strRead = OperateIniFile.ReadIniData("校准配置", "SigRange", "", strIniFile);
             if (strRead != string.Empty)
-                m_cmb_SigRange.SelectedIndex = (int)Convert.ToInt16(strRead);
+                m_cmb_SigRange.SelectedIndex = Convert.ToInt16(strRead);
 
             strRead = OperateIniFile.ReadIniData("校准配置", "PressUnit", "", strIniFile);
             if (strRead != string.Empty)
@@ -46,7 +46,7 @@ namespace D01校准测试
 
             strRead = OperateIniFile.ReadIniData("校准配置", "SamNum", "", strIniFile);
             if (strRead != string.Empty)
-                m_cmb_SamNum.SelectedIndex = (int)Convert.ToInt16(strRead);
+                m_cmb_SamNum.SelectedIndex = Convert.ToInt16(strRead);
  
             strRead = OperateIniFile.ReadIniData("校准配置", "Sam1", "", strIniFile);
             if (strRead != string.Empty)
@@ -204,7 +204,7 @@ namespace D01校准测试
             // Command 0x10 with register 0x0a and value 0 is sent before triggering the point, and
             // register 0x0a is set to 1 after the reading is taken. The same pair brackets the
             // whole automatic sequence in m_button_AutoCal_Click.
-            int arg1 = 0;
+            int nSampleAD = 0;
             //读操作
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Clear();
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
@@ -219,7 +219,7 @@ namespace D01校准测试
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (!CGlobalVar.m_SerialComu.ReadCmd())
             {
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -235,14 +235,14 @@ namespace D01校准测试
             // this point.
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x1c;   //校准1
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x01);
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x00);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x01);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x00);
             if (!CGlobalVar.m_SerialComu.WriteCmd())
             {
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             //采样颜色提示
             FormSamA formSamA = new FormSamA();
             formSamA.m_Edit_CalP.Text = m_Edit_Sam1.Text;
@@ -263,10 +263,10 @@ namespace D01校准测试
                 // received frame. Example: bytes 10 27 00 00 give 0x00002710 = 10000. A top byte
                 // of 0x80 or above sets bit 31 in the int sum, so the result is negative. The
                 // frame read is the one ReadCmd last stored, not a fresh read taken at this point.
-                arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
-                                   ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
-                m_Edit_SamAD1.Text = string.Format("{0:d}", arg1);
-                System.Threading.Thread.Sleep(0x64);
+                nSampleAD = (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
+                                   (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                m_Edit_SamAD1.Text = string.Format("{0:d}", nSampleAD);
+                System.Threading.Thread.Sleep(100);
 
                 CGlobalVar.m_SerialComu.m_SendCmd.m_data.Clear();
                 CGlobalVar.m_SerialComu.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
@@ -281,7 +281,7 @@ namespace D01校准测试
                     MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                System.Threading.Thread.Sleep(0x64);
+                System.Threading.Thread.Sleep(100);
                 // A cancelled dialog returns before register 0x0a is set back to 1, so the device
                 // keeps the value 0 written at the start of this handler.
                 if (CGlobalVar.m_SerialComu.ReadCmd())
@@ -338,7 +338,7 @@ namespace D01校准测试
                 }
             }
 
-            int arg1 = 0;
+            int nSampleAD = 0;
             //读操作
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Clear();
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
@@ -353,7 +353,7 @@ namespace D01校准测试
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (!CGlobalVar.m_SerialComu.ReadCmd())
             {
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -366,14 +366,14 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x1c;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x02);
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x00);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x02);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x00);
             if (!CGlobalVar.m_SerialComu.WriteCmd())
             {
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             //采样颜色提示
             FormSamA formSamA = new FormSamA();
             formSamA.m_Edit_CalP.Text = m_Edit_Sam2.Text;
@@ -385,10 +385,10 @@ namespace D01校准测试
             formSamA.Dispose();
             if (dlgResult == DialogResult.OK)
             {
-                arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
-                                   ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
-                m_Edit_SamAD2.Text = string.Format("{0:d}", arg1);
-                System.Threading.Thread.Sleep(0x64);
+                nSampleAD = (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
+                                   (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                m_Edit_SamAD2.Text = string.Format("{0:d}", nSampleAD);
+                System.Threading.Thread.Sleep(100);
 
                 CGlobalVar.m_SerialComu.m_SendCmd.m_data.Clear();
                 CGlobalVar.m_SerialComu.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
@@ -403,7 +403,7 @@ namespace D01校准测试
                     MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                System.Threading.Thread.Sleep(0x64);
+                System.Threading.Thread.Sleep(100);
                 if (CGlobalVar.m_SerialComu.ReadCmd())
                     MessageBox.Show("采样完成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
@@ -458,7 +458,7 @@ namespace D01校准测试
                 }
             }
 
-            int arg1 = 0;
+            int nSampleAD = 0;
             //读操作
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Clear();
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
@@ -473,7 +473,7 @@ namespace D01校准测试
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (!CGlobalVar.m_SerialComu.ReadCmd())
             {
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -486,14 +486,14 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x1c;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x03);
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x00);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x03);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x00);
             if (!CGlobalVar.m_SerialComu.WriteCmd())
             {
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             //采样颜色提示
             FormSamA formSamA = new FormSamA();
             formSamA.m_Edit_CalP.Text = m_Edit_Sam3.Text;
@@ -505,10 +505,10 @@ namespace D01校准测试
             formSamA.Dispose();
             if (dlgResult == DialogResult.OK)
             {
-                arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
-                                   ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
-                m_Edit_SamAD3.Text = string.Format("{0:d}", arg1);
-                System.Threading.Thread.Sleep(0x64);
+                nSampleAD = (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
+                                   (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                m_Edit_SamAD3.Text = string.Format("{0:d}", nSampleAD);
+                System.Threading.Thread.Sleep(100);
 
                 CGlobalVar.m_SerialComu.m_SendCmd.m_data.Clear();
                 CGlobalVar.m_SerialComu.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
@@ -523,7 +523,7 @@ namespace D01校准测试
                     MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                System.Threading.Thread.Sleep(0x64);
+                System.Threading.Thread.Sleep(100);
                 if (CGlobalVar.m_SerialComu.ReadCmd())
                     MessageBox.Show("采样完成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
@@ -578,7 +578,7 @@ namespace D01校准测试
                 }
             }
 
-            int arg1 = 0;
+            int nSampleAD = 0;
             //读操作
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Clear();
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
@@ -593,7 +593,7 @@ namespace D01校准测试
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (!CGlobalVar.m_SerialComu.ReadCmd())
             {
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -606,14 +606,14 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x1c;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x04);
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x00);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x04);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x00);
             if (!CGlobalVar.m_SerialComu.WriteCmd())
             {
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             //采样颜色提示
             FormSamA formSamA = new FormSamA();
             formSamA.m_Edit_CalP.Text = m_Edit_Sam4.Text;
@@ -625,10 +625,10 @@ namespace D01校准测试
             formSamA.Dispose();
             if (dlgResult == DialogResult.OK)
             {
-                arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
-                                   ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
-                m_Edit_SamAD4.Text = string.Format("{0:d}", arg1);
-                System.Threading.Thread.Sleep(0x64);
+                nSampleAD = (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
+                                   (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                m_Edit_SamAD4.Text = string.Format("{0:d}", nSampleAD);
+                System.Threading.Thread.Sleep(100);
 
                 CGlobalVar.m_SerialComu.m_SendCmd.m_data.Clear();
                 CGlobalVar.m_SerialComu.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
@@ -643,7 +643,7 @@ namespace D01校准测试
                     MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                System.Threading.Thread.Sleep(0x64);
+                System.Threading.Thread.Sleep(100);
                 if (CGlobalVar.m_SerialComu.ReadCmd())
                     MessageBox.Show("采样完成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
@@ -698,7 +698,7 @@ namespace D01校准测试
                 }
             }
 
-            int arg1 = 0;
+            int nSampleAD = 0;
             //读操作
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Clear();
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
@@ -713,7 +713,7 @@ namespace D01校准测试
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (!CGlobalVar.m_SerialComu.ReadCmd())
             {
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -726,14 +726,14 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x1c;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x05);
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x00);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x05);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x00);
             if (!CGlobalVar.m_SerialComu.WriteCmd())
             {
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             //采样颜色提示
             FormSamA formSamA = new FormSamA();
             formSamA.m_Edit_CalP.Text = m_Edit_Sam5.Text;
@@ -745,10 +745,10 @@ namespace D01校准测试
             formSamA.Dispose();
             if (dlgResult == DialogResult.OK)
             {
-                arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
-                                   ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
-                m_Edit_SamAD5.Text = string.Format("{0:d}", arg1);
-                System.Threading.Thread.Sleep(0x64);
+                nSampleAD = (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
+                                   (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                m_Edit_SamAD5.Text = string.Format("{0:d}", nSampleAD);
+                System.Threading.Thread.Sleep(100);
 
                 CGlobalVar.m_SerialComu.m_SendCmd.m_data.Clear();
                 CGlobalVar.m_SerialComu.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
@@ -763,7 +763,7 @@ namespace D01校准测试
                     MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                System.Threading.Thread.Sleep(0x64);
+                System.Threading.Thread.Sleep(100);
                 if (CGlobalVar.m_SerialComu.ReadCmd())
                     MessageBox.Show("采样完成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
@@ -846,16 +846,16 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x12;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 4;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x38);
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x79);
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0xea);
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x02);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x38);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x79);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0xea);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x02);
             if (!CGlobalVar.m_SerialComu.WriteCmd())
             {
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (!CGlobalVar.m_SerialComu.ReadCmd())
             {
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -868,13 +868,13 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x15;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 1;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x00);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x00);
             if (!CGlobalVar.m_SerialComu.WriteCmd())
             {
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd())
                 MessageBox.Show("参数写入完成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             else
@@ -957,7 +957,7 @@ namespace D01校准测试
             if (!CGlobalVar.m_SerialComu.m_SerialMain.IsOpen)
                 return;
 
-            int arg1 = 0;
+            int nSampleAD = 0;
 
             //发送确认校准参数指令
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Clear();
@@ -973,7 +973,7 @@ namespace D01校准测试
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (!CGlobalVar.m_SerialComu.ReadCmd())
             {
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -998,14 +998,14 @@ namespace D01校准测试
                 CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
                 CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x1c;
                 CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x01);
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x00);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x01);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x00);
                 if (!CGlobalVar.m_SerialComu.WriteCmd())
                 {
                     MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                System.Threading.Thread.Sleep(0x64);
+                System.Threading.Thread.Sleep(100);
 
                 //采样颜色提示
                 formSamA.m_Edit_CalP.Text = m_Edit_Sam1.Text;
@@ -1016,9 +1016,9 @@ namespace D01校准测试
                 dlgResult = formSamA.ShowDialog();
                 if (dlgResult == DialogResult.OK)
                 {
-                    arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
-                                       ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
-                    m_Edit_SamAD1.Text = string.Format("{0:d}", arg1);
+                    nSampleAD = (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
+                                       (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                    m_Edit_SamAD1.Text = string.Format("{0:d}", nSampleAD);
                 }
                 else
                 {
@@ -1036,14 +1036,14 @@ namespace D01校准测试
                 CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
                 CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x1c;
                 CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x02);
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x00);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x02);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x00);
                 if (!CGlobalVar.m_SerialComu.WriteCmd())
                 {
                     MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                System.Threading.Thread.Sleep(0x64);
+                System.Threading.Thread.Sleep(100);
 
                 //采样颜色提示
                 formSamA.m_Edit_CalP.Text = m_Edit_Sam2.Text;
@@ -1054,9 +1054,9 @@ namespace D01校准测试
                 dlgResult = formSamA.ShowDialog();
                 if (dlgResult == DialogResult.OK)
                 {
-                    arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
-                                       ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
-                    m_Edit_SamAD2.Text = string.Format("{0:d}", arg1);
+                    nSampleAD = (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
+                                       (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                    m_Edit_SamAD2.Text = string.Format("{0:d}", nSampleAD);
                 }
                 else
                 {
@@ -1072,14 +1072,14 @@ namespace D01校准测试
                 CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
                 CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x1c;   
                 CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x03);
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x00);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x03);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x00);
                 if (!CGlobalVar.m_SerialComu.WriteCmd())
                 {
                     MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                System.Threading.Thread.Sleep(0x64);
+                System.Threading.Thread.Sleep(100);
 
                 //采样颜色提示
                 formSamA.m_Edit_CalP.Text = m_Edit_Sam3.Text;
@@ -1090,9 +1090,9 @@ namespace D01校准测试
                 dlgResult = formSamA.ShowDialog();
                 if (dlgResult == DialogResult.OK)
                 {
-                    arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
-                                       ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
-                    m_Edit_SamAD3.Text = string.Format("{0:d}", arg1);
+                    nSampleAD = (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
+                                       (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                    m_Edit_SamAD3.Text = string.Format("{0:d}", nSampleAD);
                 }
                 else
                 {
@@ -1108,14 +1108,14 @@ namespace D01校准测试
                 CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
                 CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x1c;  
                 CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x04);
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x00);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x04);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x00);
                 if (!CGlobalVar.m_SerialComu.WriteCmd())
                 {
                     MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                System.Threading.Thread.Sleep(0x64);
+                System.Threading.Thread.Sleep(100);
 
                 //采样颜色提示
                 formSamA.m_Edit_CalP.Text = m_Edit_Sam4.Text;
@@ -1126,9 +1126,9 @@ namespace D01校准测试
                 dlgResult = formSamA.ShowDialog();
                 if (dlgResult == DialogResult.OK)
                 {
-                    arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
-                                       ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
-                    m_Edit_SamAD4.Text = string.Format("{0:d}", arg1);
+                    nSampleAD = (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
+                                       (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                    m_Edit_SamAD4.Text = string.Format("{0:d}", nSampleAD);
                 }
                 else
                 {
@@ -1145,14 +1145,14 @@ namespace D01校准测试
                 CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
                 CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x1c;
                 CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x05);
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0x00);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x05);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x00);
                 if (!CGlobalVar.m_SerialComu.WriteCmd())
                 {
                     MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
                 }
-                System.Threading.Thread.Sleep(0x64);
+                System.Threading.Thread.Sleep(100);
                 //采样颜色提示
                 formSamA.m_Edit_CalP.Text = m_Edit_Sam5.Text;
                 formSamA.m_label_Unit.Text = m_cmb_PressUnit.Text;
@@ -1162,9 +1162,9 @@ namespace D01校准测试
                 dlgResult = formSamA.ShowDialog();
                 if (dlgResult == DialogResult.OK)
                 {
-                    arg1 = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
-                                       ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
-                    m_Edit_SamAD5.Text = string.Format("{0:d}", arg1);
+                    nSampleAD = (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
+                                       (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                    m_Edit_SamAD5.Text = string.Format("{0:d}", nSampleAD);
                 }
                 else
                 {
@@ -1187,7 +1187,7 @@ namespace D01校准测试
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             // On success the operator is told to write the parameters. The calibration is stored
             // only by the separate write handler (m_button_WriteEEP_Click).
             if (CGlobalVar.m_SerialComu.ReadCmd())
@@ -1228,7 +1228,7 @@ namespace D01校准测试
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return false;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (!CGlobalVar.m_SerialComu.ReadCmd())
             {
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -1258,7 +1258,7 @@ namespace D01校准测试
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return false;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (!CGlobalVar.m_SerialComu.ReadCmd())
             {
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -1289,7 +1289,7 @@ namespace D01校准测试
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return false;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (!CGlobalVar.m_SerialComu.ReadCmd())
             {
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -1331,15 +1331,15 @@ namespace D01校准测试
             // Register 9 is written as 0 before sampling. The device then takes both readings
             // under range code 0, which the 7 - index mapping pairs with combo index 7.
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(9);
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0);
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0);
 
             if (!CGlobalVar.m_SerialComu.WriteCmd())
             {
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (!CGlobalVar.m_SerialComu.ReadCmd())
             {
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -1354,16 +1354,16 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x19;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 1;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0);
             if (!CGlobalVar.m_SerialComu.WriteCmd())
             {
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd())
-                iZeroAD = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
-                                    ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
+                iZeroAD = (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
+                                    (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
             else
             {
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -1383,16 +1383,16 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x19;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 1;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0);
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0);
             if (!CGlobalVar.m_SerialComu.WriteCmd())
             {
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd())
-                iFullRange = Convert.ToInt32(((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
-                                    ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
+                iFullRange = (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[2] << 16) +
+                                    (CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] << 8) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
             else
             {
                 MessageBox.Show("指令发送失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -1471,13 +1471,13 @@ namespace D01校准测试
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd())
             {
                 // Each value is two bytes, low byte first. Example: bytes 05 00 give 5. A range
                 // code above 7 selects the widest entry (index 8), mirroring the mapping used on
                 // write.
-                tmp = ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1]) * 256 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                tmp = CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 256 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
                 if (tmp < 0 || tmp > 7)
                     m_cmb_SigRange.SelectedIndex = 8;
                 else
@@ -1501,11 +1501,11 @@ namespace D01校准测试
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd())
             {
-                tmp = ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1]) * 256 
-                    + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                tmp = CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 256 
+                    + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
                 // Codes 0..8 map directly to the unit list. A larger code is taken to mean the
                 // module was never configured, and the point count is then not read.
                 if (tmp < 0 || tmp > 8)
@@ -1534,11 +1534,11 @@ namespace D01校准测试
                 MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            System.Threading.Thread.Sleep(0x64);
+            System.Threading.Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd())
             {
-                tmp = ((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1]) * 256 +
-                                    (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                tmp = CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 256 +
+                                    CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
                 // The count is written as text, so a value of 4 or 0 shows even though the list
                 // offers only 2, 3 and 5. Setting the text raises SelectedIndexChanged only when
                 // it matches a list item.
