@@ -52,131 +52,131 @@ namespace D01校准测试
         private void ReadSettings()
         {
             string strFilename = System.Windows.Forms.Application.StartupPath + "\\CalD01ASet.cfg";
-            string str38;
+            string strRead;
 
-            str38 = OperateIniFile.ReadIniData("校准配置", "SigRange", "", strFilename);
-            if (str38 != string.Empty)
+            strRead = OperateIniFile.ReadIniData("校准配置", "SigRange", "", strFilename);
+            if (strRead != string.Empty)
             {
                 // The saved range and point count are indexes into the combo box items. An index
                 // outside the list throws.
-                m_cmb_SigRange.SelectedIndex = Convert.ToInt16(str38);
+                m_cmb_SigRange.SelectedIndex = Convert.ToInt16(strRead);
             }
-            str38 = OperateIniFile.ReadIniData("校准配置", "DataFormat", "", strFilename);
-            if (str38 != string.Empty)
+            strRead = OperateIniFile.ReadIniData("校准配置", "DataFormat", "", strFilename);
+            if (strRead != string.Empty)
             {
-                m_cmb_DataFormat.Text = str38;
+                m_cmb_DataFormat.Text = strRead;
             }
 
-            str38 = OperateIniFile.ReadIniData("校准配置", "PressUnit", "", strFilename);
-            if (str38 != string.Empty)
+            strRead = OperateIniFile.ReadIniData("校准配置", "PressUnit", "", strFilename);
+            if (strRead != string.Empty)
             {
-                m_cmb_PressUnit.Text = str38;
-                m_label_Unit.Text = str38;
-                m_label_UnitSam1.Text = str38;
-                m_label_UnitSam2.Text = str38;
-                m_label_UnitSam3.Text = str38;
-                m_label_UnitSam4.Text = str38;
-                m_label_UnitSam5.Text = str38;
+                m_cmb_PressUnit.Text = strRead;
+                m_label_Unit.Text = strRead;
+                m_label_UnitSam1.Text = strRead;
+                m_label_UnitSam2.Text = strRead;
+                m_label_UnitSam3.Text = strRead;
+                m_label_UnitSam4.Text = strRead;
+                m_label_UnitSam5.Text = strRead;
             }
-            str38 = OperateIniFile.ReadIniData("校准配置", "SamNum", "", strFilename);
-            if (str38 != string.Empty)
+            strRead = OperateIniFile.ReadIniData("校准配置", "SamNum", "", strFilename);
+            if (strRead != string.Empty)
             {
-                m_cmb_SamNum.SelectedIndex = Convert.ToInt16(str38);
+                m_cmb_SamNum.SelectedIndex = Convert.ToInt16(strRead);
             }
-            str38 = OperateIniFile.ReadIniData("校准配置", "PressMin", "", strFilename);
-            if (str38 != string.Empty)
+            strRead = OperateIniFile.ReadIniData("校准配置", "PressMin", "", strFilename);
+            if (strRead != string.Empty)
             {
-                m_Edit_PressMin.Text = str38;
+                m_Edit_PressMin.Text = strRead;
             }
-            str38 = OperateIniFile.ReadIniData("校准配置", "PressMax", "", strFilename);
-            if (str38 != string.Empty)
+            strRead = OperateIniFile.ReadIniData("校准配置", "PressMax", "", strFilename);
+            if (strRead != string.Empty)
             {
-                m_Edit_PressMax.Text = str38;
+                m_Edit_PressMax.Text = strRead;
             }
-            str38 = OperateIniFile.ReadIniData("校准配置", "Sam1", "", strFilename);
-            if (str38 != string.Empty)
+            strRead = OperateIniFile.ReadIniData("校准配置", "Sam1", "", strFilename);
+            if (strRead != string.Empty)
             {
-                m_Edit_Sam1.Text = str38;
+                m_Edit_Sam1.Text = strRead;
             }
-            str38 = OperateIniFile.ReadIniData("校准配置", "Sam2", "", strFilename);
-            if (str38 != string.Empty)
+            strRead = OperateIniFile.ReadIniData("校准配置", "Sam2", "", strFilename);
+            if (strRead != string.Empty)
             {
-                m_Edit_Sam2.Text = str38;
+                m_Edit_Sam2.Text = strRead;
             }
-            str38 = OperateIniFile.ReadIniData("校准配置", "Sam3", "", strFilename);
-            if (str38 != string.Empty)
+            strRead = OperateIniFile.ReadIniData("校准配置", "Sam3", "", strFilename);
+            if (strRead != string.Empty)
             {
-                m_Edit_Sam3.Text = str38;
+                m_Edit_Sam3.Text = strRead;
             }
-            str38 = OperateIniFile.ReadIniData("校准配置", "Sam4", "", strFilename);
-            if (str38 != string.Empty)
+            strRead = OperateIniFile.ReadIniData("校准配置", "Sam4", "", strFilename);
+            if (strRead != string.Empty)
             {
-                m_Edit_Sam4.Text = str38;
+                m_Edit_Sam4.Text = strRead;
             }
-            str38 = OperateIniFile.ReadIniData("校准配置", "Sam5", "", strFilename);
-            if (str38 != string.Empty)
+            strRead = OperateIniFile.ReadIniData("校准配置", "Sam5", "", strFilename);
+            if (strRead != string.Empty)
             {
-                m_Edit_Sam5.Text = str38;
+                m_Edit_Sam5.Text = strRead;
             }
         }
         //  保存初始通讯配置
         private void SaveSettings()
         {
             string strFilename = System.Windows.Forms.Application.StartupPath + "\\CalD01ASet.cfg";
-            string str38;
+            string strSave;
 
-            str38 = Convert.ToString(m_cmb_SigRange.SelectedIndex);
-            if (!OperateIniFile.WriteIniData("校准配置", "SigRange", str38, strFilename))
+            strSave = Convert.ToString(m_cmb_SigRange.SelectedIndex);
+            if (!OperateIniFile.WriteIniData("校准配置", "SigRange", strSave, strFilename))
             {
                 return;
             }
-            str38 = m_cmb_DataFormat.Text;
-            if (!OperateIniFile.WriteIniData("校准配置", "DataFormat", str38, strFilename))
+            strSave = m_cmb_DataFormat.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "DataFormat", strSave, strFilename))
             {
                 return;
             }
-            str38 = m_cmb_PressUnit.Text;
-            if (!OperateIniFile.WriteIniData("校准配置", "PressUnit", str38, strFilename))
+            strSave = m_cmb_PressUnit.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "PressUnit", strSave, strFilename))
             {
                 return;
             }
-            str38 = Convert.ToString(m_cmb_SamNum.SelectedIndex);
-            if (!OperateIniFile.WriteIniData("校准配置", "SamNum", str38, strFilename))
+            strSave = Convert.ToString(m_cmb_SamNum.SelectedIndex);
+            if (!OperateIniFile.WriteIniData("校准配置", "SamNum", strSave, strFilename))
             {
                 return;
             }
-            str38 = m_Edit_Sam1.Text;
-            if (!OperateIniFile.WriteIniData("校准配置", "Sam1", str38, strFilename))
+            strSave = m_Edit_Sam1.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "Sam1", strSave, strFilename))
             {
                 return;
             }
-            str38 = m_Edit_Sam2.Text;
-            if (!OperateIniFile.WriteIniData("校准配置", "Sam2", str38, strFilename))
+            strSave = m_Edit_Sam2.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "Sam2", strSave, strFilename))
             {
                 return;
             }
-            str38 = m_Edit_Sam3.Text;
-            if (!OperateIniFile.WriteIniData("校准配置", "Sam3", str38, strFilename))
+            strSave = m_Edit_Sam3.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "Sam3", strSave, strFilename))
             {
                 return;
             }
-            str38 = m_Edit_Sam4.Text;
-            if (!OperateIniFile.WriteIniData("校准配置", "Sam4", str38, strFilename))
+            strSave = m_Edit_Sam4.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "Sam4", strSave, strFilename))
             {
                 return;
             }
-            str38 = m_Edit_Sam5.Text;
-            if (!OperateIniFile.WriteIniData("校准配置", "Sam5", str38, strFilename))
+            strSave = m_Edit_Sam5.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "Sam5", strSave, strFilename))
             {
                 return;
             }
-            str38 = m_Edit_PressMin.Text;
-            if (!OperateIniFile.WriteIniData("校准配置", "PressMin", str38, strFilename))
+            strSave = m_Edit_PressMin.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "PressMin", strSave, strFilename))
             {
                 return;
             }
-            str38 = m_Edit_PressMax.Text;
-            if (!OperateIniFile.WriteIniData("校准配置", "PressMax", str38, strFilename))
+            strSave = m_Edit_PressMax.Text;
+            if (!OperateIniFile.WriteIniData("校准配置", "PressMax", strSave, strFilename))
             {
                 return;
             }
@@ -322,8 +322,8 @@ namespace D01校准测试
             {
                 // The 32-bit AD count is taken big-endian from bytes 3..6 of the last reply. This
                 // is whatever FormSamD left in m_RecvModbus, not a reply read here.
-                nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16)
-                    + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                nSampleAD = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16)
+                    + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6];
                 m_Edit_SamAD1.Text = string.Format("{0:d}", nSampleAD);
 
                 System.Threading.Thread.Sleep(100);
@@ -433,7 +433,7 @@ namespace D01校准测试
             fSamD.Dispose();
             if (dResult == DialogResult.OK)  //确定采样
             {
-                nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                nSampleAD = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6];
                 m_Edit_SamAD2.Text = string.Format("{0:d}", nSampleAD);
 
                 System.Threading.Thread.Sleep(100);
@@ -544,7 +544,7 @@ namespace D01校准测试
             fSamD.Dispose();
             if (dResult == DialogResult.OK)  //确定采样
             {
-                nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                nSampleAD = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6];
                 m_Edit_SamAD3.Text = string.Format("{0:d}", nSampleAD);
 
                 System.Threading.Thread.Sleep(100);
@@ -655,7 +655,7 @@ namespace D01校准测试
             fSamD.Dispose();
             if (dResult == DialogResult.OK)  //确定采样
             {
-                nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                nSampleAD = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6];
                 m_Edit_SamAD4.Text = string.Format("{0:d}", nSampleAD);
 
                 System.Threading.Thread.Sleep(100);
@@ -766,7 +766,7 @@ namespace D01校准测试
             fSamD.Dispose();
             if (dResult == DialogResult.OK)  //确定采样
             {
-                nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                nSampleAD = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6];
                 m_Edit_SamAD5.Text = string.Format("{0:d}", nSampleAD);
 
                 System.Threading.Thread.Sleep(100);
@@ -924,7 +924,7 @@ namespace D01校准测试
 
             if (CGlobalVar.m_SerialComu.ReadMoudbus())
             {
-                nRange1 = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                nRange1 = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6];
             }
             else
             {
@@ -960,7 +960,7 @@ namespace D01校准测试
 
             if (CGlobalVar.m_SerialComu.ReadMoudbus())
             {
-                nRange2 = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                nRange2 = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6];
             }
             else
             {
@@ -1327,8 +1327,8 @@ namespace D01校准测试
                 DialogResult dResult = fSamD.ShowDialog(); //  弹出校准测试窗口
                 if (dResult == DialogResult.OK)  //确定采样
                 {
-                    nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16)
-                        + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                    nSampleAD = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16)
+                        + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6];
                     m_Edit_SamAD1.Text = string.Format("{0:d}", nSampleAD);
                 }
                 else  //取消采样
@@ -1346,7 +1346,7 @@ namespace D01校准测试
                 DialogResult dResult = fSamD.ShowDialog(); //  弹出校准测试窗口
                 if (dResult == DialogResult.OK)  //确定采样
                 {
-                    nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                    nSampleAD = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6];
                     m_Edit_SamAD2.Text = string.Format("{0:d}", nSampleAD);
 
                 }
@@ -1365,7 +1365,7 @@ namespace D01校准测试
                 DialogResult dResult = fSamD.ShowDialog(); //  弹出校准测试窗口
                 if (dResult == DialogResult.OK)  //确定采样
                 {
-                    nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                    nSampleAD = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6];
                     m_Edit_SamAD3.Text = string.Format("{0:d}", nSampleAD);
 
                 }
@@ -1384,7 +1384,7 @@ namespace D01校准测试
                 DialogResult dResult = fSamD.ShowDialog(); //  弹出校准测试窗口
                 if (dResult == DialogResult.OK)  //确定采样
                 {
-                    nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                    nSampleAD = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6];
                     m_Edit_SamAD4.Text = string.Format("{0:d}", nSampleAD);
 
                 }
@@ -1403,7 +1403,7 @@ namespace D01校准测试
                 DialogResult dResult = fSamD.ShowDialog(); //  弹出校准测试窗口
                 if (dResult == DialogResult.OK)  //确定采样
                 {
-                    nSampleAD = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                    nSampleAD = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) + (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) + (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[6];
                     m_Edit_SamAD5.Text = string.Format("{0:d}", nSampleAD);
 
                 }
@@ -1530,11 +1530,11 @@ namespace D01校准测试
         /// </summary>
         private void OnDataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
         {
-            short gNow1;
+            short nData;
 
             if (m_bSamStart)  //  传感器数据采样中
             {
-                gNow1 = 0;
+                nData = 0;
                 m_nSendNoRecv = 0;
                 // Sleeping here gives the whole reply time to arrive before reading. The handler
                 // is raised as soon as the first bytes come in.
@@ -1588,12 +1588,12 @@ namespace D01校准测试
                         m_nNumOutTime = 0;
                         // Only two data bytes are taken and cast to short, so the live reading is
                         // a signed 16-bit value from -32768 to 32767.
-                        gNow1 = (short)((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[4]);
+                        nData = (short)((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 8) + CGlobalVar.m_SerialComu.m_RecvModbus[4]);
                         // Zero-padding to five digits makes the decimal insert position fixed. For
                         // example, 123 becomes "00123", and with m_nDotR = 2 the result is
                         // "001.23".
-                        string strNow = string.Format("{0:00000}", gNow1);
-                        if (gNow1 >= 0)
+                        string strNow = string.Format("{0:00000}", nData);
+                        if (nData >= 0)
                         {
                             // m_nDotR is checked to be 0..4 before sampling starts, so the insert
                             // index stays within the five digits. A value of 0 puts the point at
