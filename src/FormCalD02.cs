@@ -262,7 +262,7 @@ namespace D01校准测试
                 return false;
             }
             //下限
-            float fTemp = Convert.ToSingle(m_Edit_PressMin2.Text.Trim());
+            float fPressMin = Convert.ToSingle(m_Edit_PressMin2.Text.Trim());
             CGlobalVar.m_SerialComu.m_SendModbus[0] = (byte)(CGlobalVar.ADDR);
             CGlobalVar.m_SerialComu.m_SendModbus[1] = 6;
             CGlobalVar.m_SerialComu.m_SendModbus[2] = 0;
@@ -271,7 +271,7 @@ namespace D01校准测试
             // with format 2 (two decimals) sends 1250, and 3.0 with format 4 sends 30000. The
             // limit check in the TextChanged handlers keeps the result within ±30000, so it fits
             // the short. The cast truncates rather than rounds.
-            nTemp = (short)(fTemp * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
+            nTemp = (short)(fPressMin * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
             CGlobalVar.m_SerialComu.m_SendModbus[4] = (byte)(nTemp >> 8);
             CGlobalVar.m_SerialComu.m_SendModbus[5] = (byte)(nTemp);
             CGlobalVar.m_SerialComu.m_nSendModLenth = 6; //发送数据长度
@@ -290,14 +290,14 @@ namespace D01校准测试
                 return false;
             }
             //上限
-            float fTemp1 = Convert.ToSingle(m_Edit_PressMax2.Text.Trim());
+            float fPressMax = Convert.ToSingle(m_Edit_PressMax2.Text.Trim());
             CGlobalVar.m_SerialComu.m_SendModbus[0] = (byte)(CGlobalVar.ADDR);
             CGlobalVar.m_SerialComu.m_SendModbus[1] = 6;
             CGlobalVar.m_SerialComu.m_SendModbus[2] = 0;
             CGlobalVar.m_SerialComu.m_SendModbus[3] = 29;
             // This is scaled the same way as the lower limit, for example 300.00 with format 2
             // sends 30000.
-            nTemp = (short)(fTemp1 * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
+            nTemp = (short)(fPressMax * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
             CGlobalVar.m_SerialComu.m_SendModbus[4] = (byte)(nTemp >> 8);
             CGlobalVar.m_SerialComu.m_SendModbus[5] = (byte)(nTemp);
             CGlobalVar.m_SerialComu.m_nSendModLenth = 6; //发送数据长度
@@ -460,7 +460,7 @@ namespace D01校准测试
         //压力采样点1采样
         private void m_button_Sam1_2_Click(object sender, EventArgs e)
         {
-            float fPressMin, fPressMax, fCalValue, fValue;
+            float fPressMin, fPressMax, fValue;
             int nData;
             if (m_bSamStart)
             {
@@ -506,12 +506,11 @@ namespace D01校准测试
             }
             nData = 0;
             FormSamD02 formSam = new FormSamD02();
-            fCalValue = fValue;
             formSam.m_Edit_CalP.Text = m_Edit_Sam1_2.Text;
             formSam.m_label_Unit.Text = m_cmb_PressUnit2.Text;
             // The target value is scaled by the same power of ten as the span limits. For example,
             // 1.25 with format 2 gives 125, and the int cast truncates any further decimals.
-            formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
+            formSam.m_nSamPress = (int)(fValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
             formSam.m_nSamNum = 1;
             System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
             formSam.Dispose();
@@ -519,10 +518,10 @@ namespace D01校准测试
             {
                 // The 32-bit big-endian AD count is taken from bytes 3 to 6 of the shared receive
                 // buffer, as that buffer stands when FormSamD02 closes with OK.
-                nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
+                nData = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
                                         (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) +
                                         (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) +
-                                         CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                                         CGlobalVar.m_SerialComu.m_RecvModbus[6];
 
                 m_Edit_SamAD1_2.Text = String.Format("{0:d}", nData);
                 MessageBox.Show("采样完成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -536,7 +535,7 @@ namespace D01校准测试
         //压力采样点2采样
         private void m_button_Sam2_2_Click(object sender, EventArgs e)
         {
-            float fPressMin, fPressMax, fCalValue, fValue;
+            float fPressMin, fPressMax, fValue;
             int nData;
             if (m_bSamStart)
             {
@@ -580,19 +579,18 @@ namespace D01校准测试
             }
             nData = 0;
             FormSamD02 formSam = new FormSamD02();
-            fCalValue = fValue;
             formSam.m_Edit_CalP.Text = m_Edit_Sam2_2.Text;
             formSam.m_label_Unit.Text = m_cmb_PressUnit2.Text;
-            formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
+            formSam.m_nSamPress = (int)(fValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
             formSam.m_nSamNum = 2;
             System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
             formSam.Dispose();
             if (ret == System.Windows.Forms.DialogResult.OK)
             {
-                nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
+                nData = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
                                         (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) +
                                         (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) +
-                                         CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                                         CGlobalVar.m_SerialComu.m_RecvModbus[6];
                 m_Edit_SamAD2_2.Text = String.Format("{0:d}", nData);
                 System.Threading.Thread.Sleep(100);
                 MessageBox.Show("采样完成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -606,7 +604,7 @@ namespace D01校准测试
         //压力采样点3采样
         private void m_button_Sam3_2_Click(object sender, EventArgs e)
         {
-            float fPressMin, fPressMax, fCalValue, fValue;
+            float fPressMin, fPressMax, fValue;
             int nData;
             if (m_bSamStart)
             {
@@ -650,19 +648,18 @@ namespace D01校准测试
             }
             nData = 0;
             FormSamD02 formSam = new FormSamD02();
-            fCalValue = fValue;
             formSam.m_Edit_CalP.Text = m_Edit_Sam3_2.Text;
             formSam.m_label_Unit.Text = m_cmb_PressUnit2.Text;
-            formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
+            formSam.m_nSamPress = (int)(fValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
             formSam.m_nSamNum = 3;
             System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
             formSam.Dispose();
             if (ret == System.Windows.Forms.DialogResult.OK)
             {
-                nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
+                nData = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
                                         (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) +
                                         (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) +
-                                         CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                                         CGlobalVar.m_SerialComu.m_RecvModbus[6];
                 m_Edit_SamAD3_2.Text = String.Format("{0:d}", nData);
                 System.Threading.Thread.Sleep(100);
                 MessageBox.Show("采样完成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -676,7 +673,7 @@ namespace D01校准测试
         //压力采样点4采样
         private void m_button_Sam4_2_Click(object sender, EventArgs e)
         {
-            float fPressMin, fPressMax, fCalValue, fValue;
+            float fPressMin, fPressMax, fValue;
             int nData;
             if (m_bSamStart)
             {
@@ -720,19 +717,18 @@ namespace D01校准测试
             }
             nData = 0;
             FormSamD02 formSam = new FormSamD02();
-            fCalValue = fValue;
             formSam.m_Edit_CalP.Text = m_Edit_Sam4_2.Text;
             formSam.m_label_Unit.Text = m_cmb_PressUnit2.Text;
-            formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
+            formSam.m_nSamPress = (int)(fValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
             formSam.m_nSamNum = 4;
             System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
             formSam.Dispose();
             if (ret == System.Windows.Forms.DialogResult.OK)
             {
-                nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
+                nData = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
                                         (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) +
                                         (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) +
-                                         CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                                         CGlobalVar.m_SerialComu.m_RecvModbus[6];
                 m_Edit_SamAD4_2.Text = String.Format("{0:d}", nData);
                 System.Threading.Thread.Sleep(100);
                 MessageBox.Show("采样完成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -746,7 +742,7 @@ namespace D01校准测试
         //压力采样点5采样
         private void m_button_Sam5_2_Click(object sender, EventArgs e)
         {
-            float fPressMin, fPressMax, fCalValue, fValue;
+            float fPressMin, fPressMax, fValue;
             int nData;
             if (m_bSamStart)
             {
@@ -816,19 +812,18 @@ namespace D01校准测试
             System.Threading.Thread.Sleep(100);
             //获取采样数据
             FormSamD02 formSam = new FormSamD02();
-            fCalValue = fValue;
             formSam.m_Edit_CalP.Text = m_Edit_Sam5_2.Text;
             formSam.m_label_Unit.Text = m_cmb_PressUnit2.Text;
-            formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
+            formSam.m_nSamPress = (int)(fValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
             formSam.m_nSamNum = 5;
             System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
             formSam.Dispose();
             if (ret == System.Windows.Forms.DialogResult.OK)
             {
-                nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
+                nData = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
                                         (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) +
                                         (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) +
-                                         CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                                         CGlobalVar.m_SerialComu.m_RecvModbus[6];
                 m_Edit_SamAD5_2.Text = String.Format("{0:d}", nData);
                 System.Threading.Thread.Sleep(100);
                 //设置采样完成标志
@@ -931,7 +926,7 @@ namespace D01校准测试
         //自动校准
         private void m_button_AutoCalD2_Click(object sender, EventArgs e)
         {
-            float fPressMin, fPressMax, fCalValue;
+            float fPressMin, fPressMax;
             int nData;
             if (m_bSamStart)
             {
@@ -1017,20 +1012,19 @@ namespace D01校准测试
             //采样点1
             if (m_button_Sam1_2.Enabled)
             {
-                fCalValue = fS1;
                 formSam.m_Edit_CalP.Text = m_Edit_Sam1_2.Text;
                 formSam.m_label_Unit.Text = m_cmb_PressUnit2.Text;
-                formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
+                formSam.m_nSamPress = (int)(fS1 * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
                 formSam.m_nSamNum = 1;
                 // Cancelling any point aborts the whole run before the register 18 completion
                 // write, so the module never sees a partial run flagged as complete.
                 System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
                 if (ret == System.Windows.Forms.DialogResult.OK)
                 {
-                    nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
+                    nData = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) +
-                                             CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                                             CGlobalVar.m_SerialComu.m_RecvModbus[6];
                     m_Edit_SamAD1_2.Text = String.Format("{0:d}", nData);
                 }
                 else
@@ -1042,18 +1036,17 @@ namespace D01校准测试
             //采样点2
             if (m_button_Sam2_2.Enabled)
             {
-                fCalValue = fS2;
                 formSam.m_Edit_CalP.Text = m_Edit_Sam2_2.Text;
                 formSam.m_label_Unit.Text = m_cmb_PressUnit2.Text;
-                formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
+                formSam.m_nSamPress = (int)(fS2 * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
                 formSam.m_nSamNum = 2;
                 System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
                 if (ret == System.Windows.Forms.DialogResult.OK)
                 {
-                    nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
+                    nData = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) +
-                                             CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                                             CGlobalVar.m_SerialComu.m_RecvModbus[6];
                     m_Edit_SamAD2_2.Text = String.Format("{0:d}", nData);
                 }
                 else
@@ -1065,18 +1058,17 @@ namespace D01校准测试
             //采样点3
             if (m_button_Sam3_2.Enabled)
             {
-                fCalValue = fS3;
                 formSam.m_Edit_CalP.Text = m_Edit_Sam3_2.Text;
                 formSam.m_label_Unit.Text = m_cmb_PressUnit2.Text;
-                formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
+                formSam.m_nSamPress = (int)(fS3 * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
                 formSam.m_nSamNum = 3;
                 System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
                 if (ret == System.Windows.Forms.DialogResult.OK)
                 {
-                    nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
+                    nData = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) +
-                                             CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                                             CGlobalVar.m_SerialComu.m_RecvModbus[6];
                     m_Edit_SamAD3_2.Text = String.Format("{0:d}", nData);
                 }
                 else
@@ -1088,18 +1080,17 @@ namespace D01校准测试
             //采样点4
             if (m_button_Sam4_2.Enabled)
             {
-                fCalValue = fS4;
                 formSam.m_Edit_CalP.Text = m_Edit_Sam4_2.Text;
                 formSam.m_label_Unit.Text = m_cmb_PressUnit2.Text;
-                formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
+                formSam.m_nSamPress = (int)(fS4 * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
                 formSam.m_nSamNum = 4;
                 System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
                 if (ret == System.Windows.Forms.DialogResult.OK)
                 {
-                    nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
+                    nData = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) +
-                                             CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                                             CGlobalVar.m_SerialComu.m_RecvModbus[6];
                     m_Edit_SamAD4_2.Text = String.Format("{0:d}", nData);
                 }
                 else
@@ -1111,18 +1102,17 @@ namespace D01校准测试
             //采样点5
             if (m_button_Sam5_2.Enabled)
             {
-                fCalValue = fS5;
                 formSam.m_Edit_CalP.Text = m_Edit_Sam5_2.Text;
                 formSam.m_label_Unit.Text = m_cmb_PressUnit2.Text;
-                formSam.m_nSamPress = (int)(fCalValue * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
+                formSam.m_nSamPress = (int)(fS5 * Math.Pow(10, m_cmb_DataFormat2.SelectedIndex));
                 formSam.m_nSamNum = 5;
                 System.Windows.Forms.DialogResult ret = formSam.ShowDialog();
                 if (ret == System.Windows.Forms.DialogResult.OK)
                 {
-                    nData = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
+                    nData = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) +
-                                             CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                                             CGlobalVar.m_SerialComu.m_RecvModbus[6];
                     m_Edit_SamAD5_2.Text = String.Format("{0:d}", nData);
                 }
                 else
@@ -1400,7 +1390,7 @@ namespace D01校准测试
                 nTemp = (short)((CGlobalVar.m_SerialComu.m_RecvModbus[3] * 256) + CGlobalVar.m_SerialComu.m_RecvModbus[4]);
                 // Scaling uses the data format combo. The register 31 read earlier in this method
                 // has just set that combo, so the read order matters.
-                fTemp = (float)(nTemp) / Math.Pow(10, m_cmb_DataFormat2.SelectedIndex);
+                fTemp = nTemp / Math.Pow(10, m_cmb_DataFormat2.SelectedIndex);
                 m_Edit_PressMin2.Text = String.Format("{0:0.0000}", fTemp);
             }
             else
@@ -1581,14 +1571,14 @@ namespace D01校准测试
                     MessageBox.Show("数据格式选择错误！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
             }
-            double fMax1 = 0;
+            double fSigRangeMin = 0;
             if (m_Edit_PressMin2.Text.Trim() != "")
             {
-                // Text that does not parse leaves fMax1 at 0, which passes the check. A partly
+                // Text that does not parse leaves fSigRangeMin at 0, which passes the check. A partly
                 // typed entry such as "-" is therefore not rejected here.
-                double.TryParse(m_Edit_PressMin2.Text.Trim(), out fMax1);
+                double.TryParse(m_Edit_PressMin2.Text.Trim(), out fSigRangeMin);
             }
-            if ((fMax1 < -fMax || fMax1 > fMax))
+            if ((fSigRangeMin < -fMax || fSigRangeMin > fMax))
             {
                 MessageBox.Show("信号设置超出范围！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // An out-of-range lower limit is reset to "0". Setting Text re-raises this
@@ -1611,12 +1601,12 @@ namespace D01校准测试
                     MessageBox.Show("数据格式选择错误！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
             }
-            double fMax1 = 0;
+            double fSigRangeMax = 0;
             if (m_Edit_PressMax2.Text.Trim() != "")
             {
-                double.TryParse(m_Edit_PressMax2.Text.Trim(), out fMax1);
+                double.TryParse(m_Edit_PressMax2.Text.Trim(), out fSigRangeMax);
             }
-            if (fMax1 < -fMax || fMax1 > fMax)
+            if (fSigRangeMax < -fMax || fSigRangeMax > fMax)
             {
                 MessageBox.Show("信号设置超出范围！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // An out-of-range upper limit is clamped to the format's maximum, for example
@@ -1633,10 +1623,10 @@ namespace D01校准测试
                 return;
             }
             // The displayed limit comes from inserting the point into "30000", for example format
-            // 2 gives "300.00". pFile here is only a local string, not a file path.
-            string pFile = "30000";
-            pFile = pFile.Insert(5 - m_cmb_DataFormat2.SelectedIndex, ".");
-            m_groupBox_Range2.Text = "量程设定(-" + pFile + "≤信号范围≤" + pFile + ")";
+            // 2 gives "300.00".
+            string strRange = "30000";
+            strRange = strRange.Insert(5 - m_cmb_DataFormat2.SelectedIndex, ".");
+            m_groupBox_Range2.Text = "量程设定(-" + strRange + "≤信号范围≤" + strRange + ")";
         }
         //定时器定时到
         private void m_timer_FormCalD_2_Tick(object sender, EventArgs e)
@@ -1872,10 +1862,10 @@ namespace D01校准测试
             {
                 // Bytes 3 to 6 form a 32-bit big-endian signed count, for example 0x00 0x01 0x86
                 // 0xA0 gives 100000.
-                nSamData0 = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
+                nSamData0 = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) +
-                                             CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                                             CGlobalVar.m_SerialComu.m_RecvModbus[6];
             }
             else
             {
@@ -1912,10 +1902,10 @@ namespace D01校准测试
             //检查应答数据
             if (CGlobalVar.m_SerialComu.ReadMoudbus())
             {
-                nSamData1 = Convert.ToInt32((CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
+                nSamData1 = (CGlobalVar.m_SerialComu.m_RecvModbus[3] << 24) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[4] << 16) +
                                             (CGlobalVar.m_SerialComu.m_RecvModbus[5] << 8) +
-                                             CGlobalVar.m_SerialComu.m_RecvModbus[6]);
+                                             CGlobalVar.m_SerialComu.m_RecvModbus[6];
             }
             else
             {
