@@ -78,7 +78,7 @@ namespace D01校准测试
             {
                 // Replies carry the value low byte first in data[0] and high byte in data[1]. For
                 // example, data[0]=0x05 and data[1]=0x00 give 0*0x100 + 5 = 5.
-                i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                i = CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
                 // Only 0..7 maps onto the eight signal-range entries. Anything else is taken to
                 // mean the module has not been set up yet, and the read stops here.
                 if (i<0 || i>7)
@@ -111,7 +111,7 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                i = CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
                 // 0..8 matches the nine entries of the unit list, whose index equals the module
                 // value.
                 if (i < 0 || i > 8)
@@ -142,7 +142,7 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                i = CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
                 // This sets Text rather than SelectedIndex. A count of 2, 3 or 5 matches a list
                 // item, and any other number is still shown as typed text.
                 m_cmb_SamNum.Text = String.Format("{0:d}", i);
@@ -168,7 +168,7 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (Int16)((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);               
+                i = (Int16)(CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);               
                 m_Edit_Sam1.Text = String.Format("{0:d}", i);
             }
             else
@@ -192,7 +192,7 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (Int16)((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
+                i = (Int16)(CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
                 m_Edit_Sam2.Text = String.Format("{0:d}", i);
             }
             else
@@ -216,7 +216,7 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (Int16)((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
+                i = (Int16)(CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
                 m_Edit_Sam3.Text = String.Format("{0:d}", i);
             }
             else
@@ -240,7 +240,7 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (Int16)((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
+                i = (Int16)(CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
                 m_Edit_Sam4.Text = String.Format("{0:d}", i);
             }
             else
@@ -264,7 +264,7 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (Int16)((byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
+                i = (Int16)(CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0]);
                 m_Edit_Sam5.Text = String.Format("{0:d}", i);
             }
             else
@@ -293,7 +293,7 @@ namespace D01校准测试
                 Thread.Sleep(100);
                 if (CGlobalVar.m_SerialComu.ReadCmd() == true)
                 {
-                    i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                    i = CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
                     m_Edit_I4.Text = String.Format("{0:d}", i);
                 }
                 else
@@ -318,7 +318,7 @@ namespace D01校准测试
                 Thread.Sleep(100);
                 if (CGlobalVar.m_SerialComu.ReadCmd() == true)
                 {
-                    i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                    i = CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
                     m_Edit_I20.Text = String.Format("{0:d}", i);
                 }
                 else
@@ -329,7 +329,7 @@ namespace D01校准测试
             }
 
             // Holds the output-point value converted to mA.
-            float a = 0;
+            float fOutI = 0;
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Clear();
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrL = (byte)CGlobalVar.ADDR;
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
@@ -344,11 +344,11 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                i = CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
                 // Output points come back in thousandths of a milliampere and are shown in mA with
                 // one decimal. For example, 4000 becomes 4.0 and 12500 becomes 12.5.
-                a = i / 1000f;
-                m_Edit_OutI1.Text = String.Format("{0:0.0}", a);
+                fOutI = i / 1000f;
+                m_Edit_OutI1.Text = String.Format("{0:0.0}", fOutI);
             }
             else
             {
@@ -371,9 +371,9 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
-                a = i / 1000f;
-                m_Edit_OutI2.Text = String.Format("{0:0.0}", a);
+                i = CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                fOutI = i / 1000f;
+                m_Edit_OutI2.Text = String.Format("{0:0.0}", fOutI);
             }
             else
             {
@@ -396,9 +396,9 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
-                a = i / 1000f;
-                m_Edit_OutI3.Text = String.Format("{0:0.0}", a);
+                i = CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                fOutI = i / 1000f;
+                m_Edit_OutI3.Text = String.Format("{0:0.0}", fOutI);
             }
             else
             {
@@ -421,9 +421,9 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
-                a = i / 1000f;
-                m_Edit_OutI4.Text = String.Format("{0:0.0}", a);
+                i = CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                fOutI = i / 1000f;
+                m_Edit_OutI4.Text = String.Format("{0:0.0}", fOutI);
             }
             else
             {
@@ -446,9 +446,9 @@ namespace D01校准测试
             Thread.Sleep(100);
             if (CGlobalVar.m_SerialComu.ReadCmd() == true)
             {
-                i = (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + (byte)CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
-                a = i / 1000f;
-                m_Edit_OutI5.Text = String.Format("{0:0.0}", a);
+                i = CGlobalVar.m_SerialComu.m_RecvCmd.m_data[1] * 0x100 + CGlobalVar.m_SerialComu.m_RecvCmd.m_data[0];
+                fOutI = i / 1000f;
+                m_Edit_OutI5.Text = String.Format("{0:0.0}", fOutI);
             }
             else
             {
@@ -532,7 +532,7 @@ namespace D01校准测试
                 MessageBox.Show("信号范围选择错误！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            Temp = Convert.ToInt16(7 - m_cmb_SigRange.SelectedIndex);
+            Temp = 7 - m_cmb_SigRange.SelectedIndex;
             // Low byte goes first. For example, 7 is sent as 0x07, 0x00.
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)Temp);
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)(Temp >> 8));
@@ -555,7 +555,7 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x10;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 3;
             CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(3);
-            Temp = Convert.ToInt16(m_cmb_PressUnit.SelectedIndex);
+            Temp = m_cmb_PressUnit.SelectedIndex;
             // The unit index is accepted in 0..10.
             if (Temp < 0 || Temp>10)
             {
@@ -961,10 +961,10 @@ namespace D01校准测试
                 CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte)(CGlobalVar.ADDR >> 8);
                 CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x12;
                 CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 4;
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)(0x38));
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)(0x79));
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)(0xEA));
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)(0x02));
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x38);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x79);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0xEA);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0x02);
                 if (CGlobalVar.m_SerialComu.WriteCmd() == false)
                 {
                     MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -985,7 +985,7 @@ namespace D01校准测试
                 // triggers the completion message.
                 CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 0x15;
                 CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 1;
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add((byte)0);
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add(0);
                 if (CGlobalVar.m_SerialComu.WriteCmd() == false)
                 {
                     MessageBox.Show("写指令失败！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
