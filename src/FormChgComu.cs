@@ -217,7 +217,7 @@ namespace D01校准测试
         }
         private void m_button_ChgJY_Click(object sender, System.EventArgs e)
         {
-            UInt16 btlTmp = 0;
+            UInt16 jyTmp = 0;
             // Only a listed parity is sent, so the parity stored below is the one the device gets.
             if ((m_cmb_Parity.Items.IndexOf(m_cmb_Parity.Text.Trim())) < 0)
             {
@@ -249,13 +249,13 @@ namespace D01校准测试
             switch (m_cmb_Parity.Text.Trim())
             {
                 case "None":
-                    btlTmp = 0;
+                    jyTmp = 0;
                     break;
                 case "Odd":
-                    btlTmp = 1;
+                    jyTmp = 1;
                     break;
                 default:
-                    btlTmp = 2;
+                    jyTmp = 2;
                     break;
             }
 
@@ -264,8 +264,8 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendModbus[2] = 0x0;
             // Register 0x0006 takes the parity code, high byte first.
             CGlobalVar.m_SerialComu.m_SendModbus[3] = 0x06;
-            CGlobalVar.m_SerialComu.m_SendModbus[4] = (byte)(btlTmp >> 0x08);
-            CGlobalVar.m_SerialComu.m_SendModbus[5] = (byte)btlTmp;
+            CGlobalVar.m_SerialComu.m_SendModbus[4] = (byte)(jyTmp >> 0x08);
+            CGlobalVar.m_SerialComu.m_SendModbus[5] = (byte)jyTmp;
             CGlobalVar.m_SerialComu.m_nSendModLenth = 6;
             CGlobalVar.m_SerialComu.m_nRecvModLenth = 6;
             if (!CGlobalVar.m_SerialComu.Write485Cmd())
