@@ -169,8 +169,8 @@ namespace D01校准测试
                 CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte) ( m_nSearchAddr >> 8 );
                 CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 20;
                 CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 0 );
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 1 );
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 0 );
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 1 );
 
                 if(!CGlobalVar.m_SerialComu.WriteCmd())
                 {
@@ -192,7 +192,7 @@ namespace D01校准测试
                         {
                             // The code arrives low byte first. For example, data[0] 0x95 and
                             // data[1] 0x59 give 0x5995.
-                            nCode = ( UInt16 ) ( ( (byte) CGlobalVar.m_SerialComu.m_RecvCmd.m_data [ 1 ] << 8 ) + (byte) CGlobalVar.m_SerialComu.m_RecvCmd.m_data [ 0 ] );
+                            nCode = ( UInt16 ) ( ( CGlobalVar.m_SerialComu.m_RecvCmd.m_data [ 1 ] << 8 ) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data [ 0 ] );
                             AddMembers ( nCode );
                             // The search ends at the first parsed reply, even when AddMembers then
                             // rejects the code.
@@ -258,8 +258,8 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte) ( m_nSearchAddr >> 8 );
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 20;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 2 );
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 1 );
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 2 );
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 1 );
 
             m_progressBar_Main.Value = 0;
             if ( !CGlobalVar.m_SerialComu.WriteCmd ( ) )
@@ -294,8 +294,8 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte) ( m_nSearchAddr >> 8 );
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 20;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 4 );
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 1 );
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 4 );
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 1 );
             if ( !CGlobalVar.m_SerialComu.WriteCmd ( ) )
             {
                 MessageBox.Show ( "写指令失败！",  "错误",  MessageBoxButtons.OK,  MessageBoxIcon.Error );
@@ -326,8 +326,8 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte) ( m_nSearchAddr >> 8 );
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 20;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 6 );
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 1 );
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 6 );
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 1 );
 
             m_progressBar_Main.Value = 0;
             if ( !CGlobalVar.m_SerialComu.WriteCmd ( ) )
@@ -655,8 +655,8 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte) ( m_nSearchAddr >> 8 );
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 20;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 2 );
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 2 );
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 2 );
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 2 );
 
             m_progressBar_Main.Value = 0;
             if ( !CGlobalVar.m_SerialComu.WriteCmd ( ) )
@@ -690,8 +690,8 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte) ( m_nSearchAddr >> 8 );
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 20;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 4 );
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 2 );
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 4 );
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 2 );
             if ( !CGlobalVar.m_SerialComu.WriteCmd ( ) )
             {
                 MessageBox.Show ( "写指令失败！",  "错误",  MessageBoxButtons.OK,  MessageBoxIcon.Error );
@@ -722,8 +722,8 @@ namespace D01校准测试
             CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte) ( m_nSearchAddr >> 8 );
             CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 20;
             CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 6 );
-            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 2 );
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 6 );
+            CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 2 );
 
             m_progressBar_Main.Value = 0;
             if ( !CGlobalVar.m_SerialComu.WriteCmd ( ) )
@@ -818,8 +818,8 @@ namespace D01校准测试
                 CGlobalVar.m_SerialComu.m_SendCmd.m_AddrH = (byte) ( m_nSearchAddr >> 8 );
                 CGlobalVar.m_SerialComu.m_SendCmd.m_CmdCode = 20;
                 CGlobalVar.m_SerialComu.m_SendCmd.m_Length = 2;
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 0 );
-                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( (byte) 2 );
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 0 );
+                CGlobalVar.m_SerialComu.m_SendCmd.m_data.Add ( 2 );
 
                 if ( !CGlobalVar.m_SerialComu.WriteCmd ( ) )
                 {
@@ -836,7 +836,7 @@ namespace D01校准测试
                         try
                         {
                             // Low byte first, as in the D01A scan.
-                            nCode = ( UInt16 ) ( ( (byte) CGlobalVar.m_SerialComu.m_RecvCmd.m_data [ 1 ] << 8 ) + (byte) CGlobalVar.m_SerialComu.m_RecvCmd.m_data [ 0 ] );
+                            nCode = ( UInt16 ) ( ( CGlobalVar.m_SerialComu.m_RecvCmd.m_data [ 1 ] << 8 ) + CGlobalVar.m_SerialComu.m_RecvCmd.m_data [ 0 ] );
                             AddMembersHand ( nCode );
                             return;
                         }
