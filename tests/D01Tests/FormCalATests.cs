@@ -21,7 +21,7 @@ namespace D01Tests
         static readonly string s_adjust = Application.StartupPath + "/CalD01IAdjust.ini";
 
         /// <summary>Runs a job on FrmCalA opened from the main window with the stand-in D01A module.</summary>
-        static void OnFrmCalA(Action<FormCalA> job)
+        static void Open(Action<FormCalA> job)
         {
             using (new StandIn("D01A", 3))
                 Ui.Run(() => StandIn.OpenFromMain<FormCalA>("m_button_Search", f =>
@@ -79,7 +79,7 @@ namespace D01Tests
         [Fact]
         public void PresetWritesRangeUnitAndPointCount()
         {
-            OnFrmCalA(f =>
+            Open(f =>
             {
                 Setup(f, 1);
                 C<ComboBox>(f, "m_cmb_SigRange").SelectedIndex = 1;   // +/-7mV, code 7 - 1
@@ -93,7 +93,7 @@ namespace D01Tests
         [Fact]
         public void ReadShowsTheModulesRangeUnitAndPointCount()
         {
-            OnFrmCalA(f =>
+            Open(f =>
             {
                 Setup(f, 0);
                 C<ComboBox>(f, "m_cmb_SigRange").SelectedIndex = 0;
@@ -111,7 +111,7 @@ namespace D01Tests
         [Fact]
         public void ReadOfAnUnsetUnitStopsBeforeThePointCount()
         {
-            OnFrmCalA(f =>
+            Open(f =>
             {
                 Setup(f, 0);
                 C<ComboBox>(f, "m_cmb_SigRange").SelectedIndex = 0;
@@ -126,7 +126,7 @@ namespace D01Tests
         [Fact]
         public void SamplePointsOneToFiveShowTheirADCounts()
         {
-            OnFrmCalA(f =>
+            Open(f =>
             {
                 Setup(f, 2, "0", "20", "50", "80", "100");
                 var shown = new List<string>();
@@ -149,7 +149,7 @@ namespace D01Tests
         [Fact]
         public void SampleCancelledKeepsTheOldAD()
         {
-            OnFrmCalA(f =>
+            Open(f =>
             {
                 Setup(f, 2, "10", "20");
                 Box(f, "m_Edit_SamAD2").Text = "777";
@@ -164,7 +164,7 @@ namespace D01Tests
         [Fact]
         public void AutoCalibrationSamplesTheEnabledPointsInTurn()
         {
-            OnFrmCalA(f =>
+            Open(f =>
             {
                 Setup(f, 1, "10", "", "50", "", "90");
                 var points = new List<int>();
@@ -181,7 +181,7 @@ namespace D01Tests
         [Fact]
         public void AutoRangePicksTheRangeFromTheModulesAD()
         {
-            OnFrmCalA(f =>
+            Open(f =>
             {
                 C<ComboBox>(f, "m_cmb_SigRange").SelectedIndex = 8;
                 Ui.Click(f, "m_button_AutoRange");
@@ -195,7 +195,7 @@ namespace D01Tests
         [Fact]
         public void WriteParametersAppliesAndStores()
         {
-            OnFrmCalA(f =>
+            Open(f =>
             {
                 Ui.Click(f, "m_button_WriteEEP");
                 Assert.Equal(new[] { "参数写入完成！" }, Ui.Messages);
@@ -207,7 +207,7 @@ namespace D01Tests
         public void OutputCurrentWritesFivePointsAndFillsTheMilliampColumn()
         {
             File.Delete(s_adjust);
-            OnFrmCalA(f =>
+            Open(f =>
             {
                 string[] mA = { "4", "6", "12", "18", "20" };
                 Ui.When<FormAdjustI>(a =>
@@ -234,7 +234,7 @@ namespace D01Tests
             string[] values = { "0", "100", "10", "50", "90", "4.5", "8.5", "12.5", "16.5", "19.5" };
             try
             {
-                OnFrmCalA(f =>
+                Open(f =>
                 {
                     Setup(f, 1, "10", "", "50", "", "90");
                     C<ComboBox>(f, "m_cmb_PressUnit").SelectedIndex = 3;
@@ -260,7 +260,7 @@ namespace D01Tests
         [Fact]
         public void PointCountEnablesRowsAndUnitLabelsFollow()
         {
-            OnFrmCalA(f =>
+            Open(f =>
             {
                 ComboBox num = C<ComboBox>(f, "m_cmb_SamNum");
                 num.SelectedIndex = 0;
@@ -279,7 +279,7 @@ namespace D01Tests
         public void InputChecksShowTheirMessageAndSendNothing()
         {
             File.Delete(s_adjust);
-            OnFrmCalA(f =>
+            Open(f =>
             {
                 Setup(f, 2, "10", "120", "");
                 Ui.Click(f, "m_button_Sam3");

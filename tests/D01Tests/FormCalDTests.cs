@@ -18,7 +18,7 @@ namespace D01Tests
     {
         const string Ask = "初始参数尚未设置，是否设置参数！";
 
-        static void Job(string model, Action<FormCalD> job)
+        static void Open(string model, Action<FormCalD> job)
         {
             using (new StandIn(model, 2))
                 Ui.Run(() => StandIn.OpenFromMain<FormCalD>("m_button_SearchModBus", f =>
@@ -71,7 +71,7 @@ namespace D01Tests
         [Fact]
         public void PresetWritesRangeUnitCountAndDecimals()
         {
-            Job("D01D", f =>
+            Open("D01D", f =>
             {
                 Cmb(f, "m_cmb_SigRange").SelectedIndex = 1;     // +/-7mV is code 7 - 1
                 Cmb(f, "m_cmb_PressUnit").SelectedIndex = 5;    // bar
@@ -86,7 +86,7 @@ namespace D01Tests
         [Fact]
         public void ReadParametersShowsTheModulesValues()
         {
-            Job("D01PA", f =>
+            Open("D01PA", f =>
             {
                 Reg(0x11, 2);
                 Reg(0x02, 6);
@@ -106,7 +106,7 @@ namespace D01Tests
         [Fact]
         public void SamplePointsOneToFiveShowTheADOfTheirPressure()
         {
-            Job("D01D", f =>
+            Open("D01D", f =>
             {
                 Points(f, 2, "0", "75.5", "150", "225.25", "300");
                 var shown = new System.Collections.Generic.List<string>();
@@ -124,7 +124,7 @@ namespace D01Tests
         [Fact]
         public void AutoCalibrationWithThreePointsSamplesOnlyTheEnabledOnes()
         {
-            Job("D01PA", f =>
+            Open("D01PA", f =>
             {
                 Points(f, 1, "10", "", "100", "", "200");
                 var shown = new System.Collections.Generic.List<string>();
@@ -140,7 +140,7 @@ namespace D01Tests
         [Fact]
         public void AutoRangePicksTheRangeFromTheModulesAD()
         {
-            Job("D01D", f =>
+            Open("D01D", f =>
             {
                 Cmb(f, "m_cmb_SigRange").SelectedIndex = 0;
                 Ui.Click(f, "m_button_AutoRange");
@@ -153,7 +153,7 @@ namespace D01Tests
         [Fact]
         public void WriteParametersUnlocksAndStores()
         {
-            Job("D01PA", f =>
+            Open("D01PA", f =>
             {
                 Ui.Click(f, "m_button_WriteEEP");
                 Assert.Equal(new[] { "参数写入完成！" }, Ui.Messages);
@@ -164,7 +164,7 @@ namespace D01Tests
         [Fact]
         public void ZeroDriftTakesThePresentInputAsZero()
         {
-            Job("D01D", f =>
+            Open("D01D", f =>
             {
                 Assert.Equal(15000, Reg(0x04));
                 Ui.Click(f, "m_button_ZeroDrift");
@@ -176,7 +176,7 @@ namespace D01Tests
         [Fact]
         public void LiveMeasurementShowsTheValueWithTheModulesUnitAndDecimals()
         {
-            Job("D01PA", f =>
+            Open("D01PA", f =>
             {
                 Reg(0x02, 5);   // bar
                 Reg(0x03, 1);   // input 150.00 reads 1500 at 1 decimal
@@ -196,7 +196,7 @@ namespace D01Tests
         [Fact]
         public void CommunicationParametersChangeTheModuleAndReopenThePort()
         {
-            Job("D01D", f =>
+            Open("D01D", f =>
             {
                 string before = null;
                 Ui.When<FormChgComu>(c =>
@@ -227,7 +227,7 @@ namespace D01Tests
         [Fact]
         public void SpanLimitsFollowTheDataFormat()
         {
-            Job("D01PA", f =>
+            Open("D01PA", f =>
             {
                 ComboBox format = Cmb(f, "m_cmb_DataFormat");
                 format.SelectedIndex = 1;
@@ -247,7 +247,7 @@ namespace D01Tests
         {
             string cfg = Application.StartupPath + "/CalD01ASet.cfg";
             File.Delete(cfg);
-            Job("D01D", f =>
+            Open("D01D", f =>
             {
                 Points(f, 1, "1", "", "100", "", "250.5");
                 Cmb(f, "m_cmb_SigRange").SelectedIndex = 6;
@@ -270,7 +270,7 @@ namespace D01Tests
         [Fact]
         public void InputChecksShowTheirMessageAndSendNothing()
         {
-            Job("D01D", f =>
+            Open("D01D", f =>
             {
                 Points(f, 1, "", "", "100", "", "200");
                 Ui.Click(f, "m_button_Sam1");
@@ -326,7 +326,7 @@ namespace D01Tests
         [Fact]
         public void ReadAndLiveMeasurementRefuseUnitAndDecimalsOutOfRange()
         {
-            Job("D01PA", f =>
+            Open("D01PA", f =>
             {
                 Reg(0x02, 8);
                 Ui.Click(f, "m_button_ReadReset");
@@ -346,7 +346,7 @@ namespace D01Tests
         [Fact]
         public void CancellingTheSampleWindowLeavesTheADEmpty()
         {
-            Job("D01D", f =>
+            Open("D01D", f =>
             {
                 Points(f, 0, "10", "", "", "", "200");
                 Ui.When<FormSamD>(s => { });
@@ -364,7 +364,7 @@ namespace D01Tests
         [Fact]
         public void EveryJobSaysSoWhenTheModuleDoesNotAnswer()
         {
-            Job("D01PA", f =>
+            Open("D01PA", f =>
             {
                 CGlobalVar.ADDR = 9;
                 foreach (string button in new[] { "m_button_PreCal", "m_button_ReadReset", "m_button_WriteEEP",

@@ -17,7 +17,7 @@ namespace D01Tests
         static readonly string s_ini = Application.StartupPath + "/CalD01HAdjust.ini";
 
         /// <summary>Does job in the window as the main window opens it.</summary>
-        static void Job(Action<FormHand> job)
+        static void Open(Action<FormHand> job)
         {
             using (new StandIn("D01H", 3))
                 Ui.Run(() => StandIn.OpenFromMain("m_button_SearchD01h", job));
@@ -58,7 +58,7 @@ namespace D01Tests
         [Fact]
         public void ReadParametersFillsEveryFieldFromTheModule()
         {
-            Job(f =>
+            Open(f =>
             {
                 Fill(f);
                 Set(f, s_sam, "", "", "", "", "");
@@ -80,7 +80,7 @@ namespace D01Tests
         public void WriteParametersStoresEveryFieldInTheModuleAndTheSettingsFile()
         {
             File.Delete(s_ini);
-            Job(f =>
+            Open(f =>
             {
                 Fill(f);
                 Ui.Click(f, "m_button_WriteEEP");
@@ -120,7 +120,7 @@ namespace D01Tests
         [Fact]
         public void CurrentBoxesAreEditableReadAndWrittenOnlyWhileUnlocked()
         {
-            Job(f =>
+            Open(f =>
             {
                 CheckBox unlock = Ui.Get<CheckBox>(f, "m_checkBox_I");
                 Fill(f);
@@ -143,7 +143,7 @@ namespace D01Tests
         public void PointCountEnablesItsRowsUnitLabelsFollowAndCancelCloses()
         {
             FormHand window = null;
-            Job(f =>
+            Open(f =>
             {
                 window = f;
                 ComboBox count = Cmb(f, "SamNum");
@@ -165,7 +165,7 @@ namespace D01Tests
         [Fact]
         public void ReadStopsAtARangeCodeOutsideTheList()
         {
-            Job(f =>
+            Open(f =>
             {
                 Fill(f);
                 Cmb(f, "SigRange").SelectedIndex = -1;   // no range picked: refused, not written as code 7 - (-1) = 8
@@ -181,7 +181,7 @@ namespace D01Tests
         [Fact]
         public void InputChecksShowTheirMessage()
         {
-            Job(f =>
+            Open(f =>
             {
                 Fill(f);
                 Cmb(f, "SigRange").SelectedIndex = 0;
