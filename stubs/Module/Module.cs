@@ -8,8 +8,8 @@
 //
 // It answers the framed protocol (68 AL AH 03 CC LL data CS 16) and Modbus RTU for any model;
 // the Modbus register map is the BH1752 one for model BH1752 and the D01D one otherwise. Only
-// what the program's forms send is answered (the protocol notes the developers share); anything else, and
-// anything for another address, gets no reply. Nothing but replies is written to standard output.
+// what the program's forms send is answered; anything else, and anything for another address,
+// gets no reply. Nothing but replies is written to standard output.
 //
 // The simulated sensor: m_nInput is the signal applied to the module, in the units of the
 // pressure sent with the last sample request (the form's scaled pressure). Its AD count is
